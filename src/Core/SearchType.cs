@@ -1,0 +1,12 @@
+namespace AlveNix.Mellalio.Tray.Core
+{
+    /// <summary>
+    /// Which kind of item a search targets.
+    /// </summary>
+    enum SearchType
+    {
+        Favourite,
+        Profile,
+        Device
+    }
+}
