@@ -23,7 +23,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             get { return lb.Items; }
             // The setter clears the list box before adding, so the items passed in replace the
             // current contents instead of being appended.
-            set { lb.Clear(); lb.Items.AddRange(value); }
+            set { lb.Items.Clear(); lb.Items.AddRange(value); }
         }
 
         /// <summary>

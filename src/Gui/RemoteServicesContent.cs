@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using AlveNix.Mellalio.Core.Agent;
-using AlveNix.Mellalio.Tray.ActivityTracking.ActivityLog;
+using static AlveNix.Mellalio.Tray.ActivityTracking.ActivityLog;
 using AlveNix.Mellalio.Tray.Common;
 using AlveNix.Mellalio.Tray.Controls;
 using AlveNix.Mellalio.Tray.Core;

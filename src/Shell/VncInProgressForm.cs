@@ -9,7 +9,7 @@ namespace AlveNix.Mellalio.Tray.Shell
   public class VncInProgressForm : Form
   {
     private static VncInProgressForm _vncInProgressForm;
-    private static Core.Agent.GuiService _csLinkTaskManage;
+    private static Mellalio.Core.Agent.GuiService _csLinkTaskManage;
     private static bool _hidden;
 
     private IContainer components;
@@ -63,7 +63,7 @@ namespace AlveNix.Mellalio.Tray.Shell
         }
     }
 
-    public static Core.Agent.GuiService CsLinkTaskManage
+    public static Mellalio.Core.Agent.GuiService CsLinkTaskManage
     {
       set { _csLinkTaskManage = value; }
     }

@@ -9,7 +9,7 @@ using AlveNix.Mellalio.Core.Agent;
 using AlveNix.Mellalio.Core.Agent.FileManagement;
 using AlveNix.Mellalio.Core.Agent.FileManagement.WorkBits;
 using AlveNix.Mellalio.Core.Tray;
-using AlveNix.Mellalio.Tray.ActivityTracking.ActivityLog;
+using static AlveNix.Mellalio.Tray.ActivityTracking.ActivityLog;
 using AlveNix.Mellalio.Tray.Core;
 using AlveNix.Mellalio.Tray.Extensions;
 using AlveNix.Mellalio.Tray.Model;

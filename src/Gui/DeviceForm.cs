@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using AlveNix.Mellalio.Core.Agent;
+using AlveNix.Mellalio.Core.Tray;
+using AlveNix.Mellalio.Core.Windows;
+using AlveNix.Mellalio.Tray.Core;
+using AlveNix.Mellalio.Tray.Extensions;
+using AlveNix.Mellalio.Tray.Presenters;
+using AlveNix.Mellalio.Tray.ViewModels;
+using AlveNix.Mellalio.Tray.Views;
+
+namespace AlveNix.Mellalio.Tray.Gui
+{
+    /// <summary>
+    /// The main window: the managed devices on the left, the tools opened on them docked as
+    /// documents on the right.
+    /// </summary>
+    internal partial class DeviceForm : Form, IDeviceBrowserView
+    {
+        public DeviceForm()
+        {
+            InitializeComponent();
+            dockPanel.Theme = new PlainTheme();
+            AddTool("Screenshot", new RemoteToolActivatedArgs(RemoteTools.ScreenShot));
+            AddTool("Task manager", new RemoteToolActivatedArgs(RemoteTools.TaskManager));
+            AddTool("Services", new RemoteToolActivatedArgs(RemoteTools.ServiceManager));
+            AddTool("VNC", new VNCToolActivatedArgs(RemoteTools.VNC, false));
+            AddTool("VNC (view only)", new VNCToolActivatedArgs(RemoteTools.VNC, true));
+            AddTool("RDP", new RDPToolActivatedArgs(RemoteTools.RDP, false));
+            AddTool("RDP (console session)", new RDPToolActivatedArgs(RemoteTools.RDP, true));
+            AddTool("Command shell", new RemoteToolActivatedArgs(RemoteTools.Command));
+            AddTool("Deploy", new RemoteToolActivatedArgs(RemoteTools.Deploy));
+            AddTool("File transfer", new RemoteToolActivatedArgs(RemoteTools.FileTransfer));
+            AddTool("Registry", new RemoteToolActivatedArgs(RemoteTools.RegistryBrowser));
+            AddTool("Jobs", new RemoteToolActivatedArgs(RemoteTools.JobManager));
+            AddTool("Event log", new RemoteToolActivatedArgs(RemoteTools.EventLog));
+            AddTool("Wake-on-LAN", new RemoteToolActivatedArgs(RemoteTools.WakeOnLan));
+            AddTool("Mapped drives", new RemoteToolActivatedArgs(RemoteTools.MappedDrives));
+            AddTool("Network monitoring", new RemoteToolActivatedArgs(RemoteTools.NetworkMonitoring));
+            AddTool("SNMP get", new RemoteToolActivatedArgs(RemoteTools.SnmpGet));
+            AddTool("SNMP walk", new RemoteToolActivatedArgs(RemoteTools.SnmpWalk));
+            AddTool("Ping", new RemoteToolActivatedArgs(RemoteTools.Ping));
+            deviceList.Control.SelectedIndexChanged += (s, e) =>
+            {
+                if (deviceList.SelectedItem is DeviceVM) SelectedDeviceChanged?.Invoke(this, EventArgs.Empty);
+            };
+            Presenter = new DeviceBrowserPresenter(this);
+            Presenter.LoadDevices();
+        }
+
+        public event EventHandler SelectedDeviceChanged;
+        public event EventHandler<RemoteToolActivatedArgs> RemoteToolActivated;
+
+        public DeviceBrowserPresenter Presenter { get; private set; }
+
+        public DeviceListControl DeviceList
+        {
+            get { return deviceList; }
+        }
+
+        public string StatusText
+        {
+            get { return lblStatus.Text; }
+        }
+
+        public DeviceVM SelectedDevice
+        {
+            get { return deviceList.SelectedItem as DeviceVM; }
+            set { deviceList.SelectedItem = value; }
+        }
+
+        /// <summary>
+        /// The pads docked in the window.
+        /// </summary>
+        public IEnumerable<BaseContent> Pads
+        {
+            get { return dockPanel.Contents.OfType<BaseContent>(); }
+        }
+
+        public void ShowDevices(IEnumerable<object> devicesAndProfiles)
+        {
+            deviceList.Items.Clear();
+            deviceList.Items.AddRange(devicesAndProfiles.ToArray());
+        }
+
+        /// <summary>
+        /// Opens a tool on the selected device.
+        /// </summary>
+        public void ActivateTool(RemoteToolActivatedArgs args)
+        {
+            RemoteToolActivated?.Invoke(this, args);
+        }
+
+        /// <summary>
+        /// Creates the view of a new pad; a pad with no view of its own stays without one.
+        /// </summary>
+        public void WorkPadAdded(DeviceWorkPadVM deviceWorkPadVM)
+        {
+            BaseContent view = null;
+            if (deviceWorkPadVM is ScreenShotPadVM)
+                view = new ScreenShotContent(deviceWorkPadVM, dockPanel);
+            if (view != null)
+                deviceWorkPadVM.InitializeView(view);
+        }
+
+        public void CsmRto(TunnelAgentArgs tunnelArgs)
+        {
+        }
+
+        public void CsmNetworkTunnel(TunnelAgentArgs tunnelArgs)
+        {
+        }
+
+        public void CsmConnectToDevice(TunnelAgentArgs tunnelArgs)
+        {
+        }
+
+        public void DirectOk(string deviceSessionId, bool ok)
+        {
+            var device = Presenter.Devices.WithSession(deviceSessionId);
+            if (device != null) device.Connected = ok;
+        }
+
+        public void OnlineStatusChanged(bool online)
+        {
+            lblStatus.Text = online ? "Online" : "Offline";
+        }
+
+        public void CmdShell(CmdShellData cmdShellData)
+        {
+        }
+
+        public void RelayRemoved(string deviceSession)
+        {
+        }
+
+        public void ReEnableRemoteDesktop(string deviceSession)
+        {
+        }
+
+        public void LocalLoopbackDied(TaskEventArgs tea)
+        {
+        }
+
+        public void ProxyLoopbackDied(TaskEventArgs tea)
+        {
+        }
+
+        public void NetworkControlLog(TaskEventArgs tea)
+        {
+        }
+
+        /// <summary>
+        /// The window has no place for chat, so a chat window takes every message.
+        /// </summary>
+        public bool ChatMessageReceived(string deviceSession, ChatMessage chatMessage)
+        {
+            return false;
+        }
+
+        public void GuiPolicyChanged(GuiPolicy policy)
+        {
+        }
+
+        public void SupportRequestReceived(string deviceKey)
+        {
+        }
+
+        public void NetworkScanDeviceReceived(NetworkResourceFoundArgs args)
+        {
+        }
+
+        private void AddTool(string text, RemoteToolActivatedArgs args)
+        {
+            mnuTools.DropDownItems.Add(text, null, (s, e) => ActivateTool(args));
+        }
+    }
+}

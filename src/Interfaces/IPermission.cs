@@ -1,0 +1,7 @@
+namespace AlveNix.Mellalio.Tray.Interfaces
+{
+    interface IPermission
+    {
+        string Name { get; }
+    }
+}

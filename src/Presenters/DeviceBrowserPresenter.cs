@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using AlveNix.Mellalio.Core.Agent;
+using AlveNix.Mellalio.Core.Tray;
+using AlveNix.Mellalio.Tray.Core;
+using AlveNix.Mellalio.Tray.ViewModels;
+using AlveNix.Mellalio.Tray.Views;
+
+namespace AlveNix.Mellalio.Tray.Presenters
+{
+    /// <summary>
+    /// Fills the device browser from the server and opens the tools the user activates.
+    /// </summary>
+    internal class DeviceBrowserPresenter
+    {
+        private readonly IDeviceBrowserView _view;
+
+        public DeviceBrowserPresenter(IDeviceBrowserView view)
+        {
+            _view = view;
+            Devices = new List<DeviceVM>();
+            Profiles = new List<ProfileVM>();
+            WorkSpace = new GlobalDeviceWorkSpaceVM(this, view);
+            _view.SelectedDeviceChanged += (s, e) => WorkSpace.Device = _view.SelectedDevice;
+            _view.RemoteToolActivated += View_RemoteToolActivated;
+        }
+
+        public GlobalDeviceWorkSpaceVM WorkSpace { get; private set; }
+
+        public List<DeviceVM> Devices { get; private set; }
+
+        public List<ProfileVM> Profiles { get; private set; }
+
+        /// <summary>
+        /// Lists the server's profiles, each followed by its devices.
+        /// </summary>
+        public void LoadDevices()
+        {
+            var items = new List<object>();
+            foreach (var profile in CoreLink.Server.Profiles)
+            {
+                var profileVM = new ProfileVM(profile);
+                Profiles.Add(profileVM);
+                items.Add(profileVM);
+                foreach (var device in profile.Devices)
+                {
+                    var deviceVM = new DeviceVM(device);
+                    Devices.Add(deviceVM);
+                    items.Add(deviceVM);
+                }
+            }
+            _view.ShowDevices(items);
+        }
+
+        private void View_RemoteToolActivated(object sender, RemoteToolActivatedArgs e)
+        {
+            var device = _view.SelectedDevice;
+            if (device == null) return;
+            var pad = WorkSpace.WorkPadRequested(device, e.RemoteTool);
+            var service = new RemoteMellalioService(device);
+            if (pad is ScreenShotPadVM)
+            {
+                service.ScreenShot((s, a) =>
+                {
+                    if (a.Error != null)
+                        pad.View.Error(a.Error.Message);
+                    else
+                        ((ScreenShotPadVM)pad).ShowScreenShot(Image.FromStream(new MemoryStream(((ScreenShotResponse)a.Result).Png)));
+                });
+            }
+        }
+    }
+}

@@ -1,0 +1,402 @@
+// Stand-in for the maker's Core library (AlveNix.Mellalio.Core.*, WindowsAgent): the data types
+// the program exchanges with the server and the devices' agents. They carry data only.
+using System;
+using System.Collections.Generic;
+using AlveNix.Mellalio.Core.Communications;
+
+namespace AlveNix.Mellalio.Core.Communications
+{
+    public enum CommsTypeEnum
+    {
+        Rdp,
+        Vnc,
+        Ssh,
+        Http,
+        Custom
+    }
+}
+
+namespace AlveNix.Mellalio.Core.Tray
+{
+    /// <summary>
+    /// The tools a person can open on a device.
+    /// </summary>
+    public enum RemoteTools
+    {
+        ScreenShot,
+        TaskManager,
+        ServiceManager,
+        VNC,
+        RDP,
+        Command,
+        Deploy,
+        FileTransfer,
+        RegistryBrowser,
+        JobManager,
+        EventLog,
+        WakeOnLan,
+        MappedDrives,
+        NetworkMonitoring,
+        SnmpGet,
+        SnmpWalk,
+        Ping
+    }
+
+    /// <summary>
+    /// What the server allows the GUI to do; with OnDemand, remote-access requests are dropped.
+    /// </summary>
+    public class GuiPolicy
+    {
+        public bool OnDemand { get; set; }
+    }
+
+    public class ClientLoginSession
+    {
+        public string UserName { get; set; }
+    }
+
+    /// <summary>
+    /// The policy the shell runs under: for now only the brand it shows.
+    /// </summary>
+    public class TrayPolicy
+    {
+        public AlveNix.Mellalio.Core.Agent.UIBrand Brand { get; set; }
+    }
+}
+
+namespace AlveNix.Mellalio.Core.Agent
+{
+    public enum deviceOsType
+    {
+        Windows,
+        MacOSX,
+        Linux
+    }
+
+    public enum DeviceType
+    {
+        Desktop,
+        NetworkNode
+    }
+
+    /// <summary>
+    /// A managed device as the server lists it.
+    /// </summary>
+    public class Device
+    {
+        public long Id { get; set; }
+        public long DeviceKey { get; set; }
+        public string DeviceSession { get; set; }
+        public string HostName { get; set; }
+        public string Description { get; set; }
+        public string Profile { get; set; }
+        public string InternalIpAddress { get; set; }
+        public DeviceType DeviceType { get; set; }
+        public bool IsNetworkMonitor { get; set; }
+        public bool Favourite { get; set; }
+        public bool Online { get; set; }
+        public deviceOsType OsType { get; set; }
+    }
+
+    public class Profile
+    {
+        public string Name { get; set; }
+        public List<Device> Devices { get; } = new List<Device>();
+    }
+
+    public class UIBrand
+    {
+        public System.Drawing.Icon PrimaryIcon { get; set; }
+        public string ProductShortNameText { get; set; }
+        public string CompanySupportUrlText { get; set; }
+        public System.Drawing.Icon MellalioDeployIcon { get; set; }
+    }
+
+    public class ChatMessage
+    {
+        public string Text { get; set; }
+        public string UserName { get; set; }
+    }
+
+    public class CmdShellData
+    {
+        public string DeviceSession { get; set; }
+        public string Text { get; set; }
+    }
+
+    public class TunnelAgentArgs
+    {
+        public string DeviceSession { get; set; }
+        public long DeviceId { get; set; }
+        public string HostName { get; set; }
+        public CommsTypeEnum CommsType { get; set; }
+    }
+
+    public class TaskEventArgs : EventArgs
+    {
+        public string DeviceSession { get; set; }
+        public string Message { get; set; }
+    }
+
+    public class ChangeRelayResponse
+    {
+        public ChangeRelayResponse(string message, int listenPort, bool successful, string password, bool promptForCredentials)
+        {
+            Message = message;
+            ListenPort = listenPort;
+            Successful = successful;
+            Password = password;
+            PromptForCredentials = promptForCredentials;
+        }
+
+        public string Message { get; }
+        public int ListenPort { get; }
+        public bool Successful { get; }
+        public string Password { get; }
+        public bool PromptForCredentials { get; }
+    }
+
+    public class VncSession
+    {
+        public bool MirrorDriverInstalled { get; set; }
+        public bool MirrorDriverActive { get; set; }
+        public bool MirrorDriverActiveVerified { get; set; }
+    }
+
+    public class TaskManagerResponse
+    {
+    }
+
+    public class SoftwareJobComponent
+    {
+        public string Id { get; set; }
+        public string Name { get; set; }
+    }
+
+    public enum TreeItemType
+    {
+        FileSystem,
+        Registry
+    }
+
+    public class TreeItemRequest
+    {
+        public TreeItemType ItemType { get; set; }
+        public string Path { get; set; }
+        public bool IncludeEntries { get; set; }
+    }
+
+    public class FileSystemItem
+    {
+        public string Name { get; set; }
+        public string Path { get; set; }
+    }
+
+    public class TreeItemResponse
+    {
+        public List<object> Nodes { get; } = new List<object>();
+        public List<object> Entries { get; } = new List<object>();
+    }
+
+    public class FileTransferStatus
+    {
+        public int Id { get; set; }
+        public string FromPath { get; set; }
+        public string ToPath { get; set; }
+        public int Percent { get; set; }
+        public bool Cancelled { get; set; }
+        public string Error { get; set; }
+    }
+
+    public class ProbedDevice
+    {
+        public string HostName { get; set; }
+    }
+
+    public class ScreenShotRequest
+    {
+    }
+
+    public class ScreenShotResponse
+    {
+        public byte[] Png { get; set; }
+    }
+
+    public class RegistryEditRequest
+    {
+    }
+
+    public class ServiceInfoData
+    {
+        public string ServiceName { get; set; }
+        public string DisplayName { get; set; }
+        public string Description { get; set; }
+        public string StartMode { get; set; }
+        public System.ServiceProcess.ServiceControllerStatus Status { get; set; }
+        public bool CanStop { get; set; }
+        public bool CanPauseAndContinue { get; set; }
+    }
+}
+
+namespace AlveNix.Mellalio.Core.Agent.ExtensionPoints
+{
+    public enum ShutdownOption
+    {
+        Shutdown,
+        ShutdownForced,
+        PowerOff,
+        PowerOffForced,
+        Restart
+    }
+}
+
+namespace AlveNix.Mellalio.Core.Agent.FileManagement
+{
+    public class FileManagementRequest
+    {
+        public string Path { get; set; }
+    }
+
+    public class CreateDirectoryRequest : FileManagementRequest
+    {
+    }
+
+    public class CompositeFileManagementRequest
+    {
+        public List<FileManagementRequest> Requests { get; } = new List<FileManagementRequest>();
+    }
+
+    public enum FileManagementResponseStatus
+    {
+        Success,
+        NotFound,
+        Exception
+    }
+
+    public class FileManagementResponse
+    {
+        public FileManagementRequest Request { get; set; }
+        public FileManagementResponseStatus Status { get; set; }
+        public string ExceptionMessage { get; set; }
+    }
+
+    public class CompositeFileManagementResponse : FileManagementResponse
+    {
+        public List<FileManagementResponse> ResponseList { get; } = new List<FileManagementResponse>();
+    }
+
+    public class ValidateFileName
+    {
+        public string FileName { get; set; }
+        public string SuggestedFileName { get; set; }
+    }
+
+    public class ValidateFileNameRequest
+    {
+        public List<string> FileNames { get; set; }
+    }
+
+    public class ValidateFileNameResponse
+    {
+        public List<ValidateFileName> Files { get; } = new List<ValidateFileName>();
+    }
+}
+
+namespace AlveNix.Mellalio.Core.Agent.FileManagement.WorkBits
+{
+    public enum FileTransferDirection
+    {
+        AddFiles,
+        GetFiles
+    }
+
+    public class FileTransferEntry
+    {
+        public string FromPath { get; set; }
+        public string ToPath { get; set; }
+        public FileTransferDirection Direction { get; set; }
+    }
+}
+
+namespace AlveNix.Mellalio.Core.Agent.Deployment
+{
+    public class DeploySettings
+    {
+    }
+
+    public class DeployJob
+    {
+    }
+}
+
+namespace AlveNix.Mellalio.Core.Agent.MappedDrives
+{
+    public class NetworkDrive
+    {
+    }
+
+    public class LogicalDisk
+    {
+    }
+
+    public class CreateNetworkDriveRequest
+    {
+    }
+
+    public class RemoveNetworkDriveRequest
+    {
+    }
+
+    public class CheckCredentialsRequest
+    {
+    }
+
+    public enum NetworkDriveOperationResult
+    {
+        Success,
+        Failure
+    }
+}
+
+namespace AlveNix.Mellalio.Core.Agent.NetworkControl
+{
+    public class DeviceSettings
+    {
+    }
+
+    public class ControlTypeSetting
+    {
+    }
+
+    public class ConnectUrl
+    {
+    }
+}
+
+namespace AlveNix.Mellalio.Common.NetworkMonitoring
+{
+    public class SnmpDocumentStruct
+    {
+    }
+
+    public class SnmpDeviceStruct
+    {
+    }
+}
+
+namespace WindowsAgent
+{
+    public class EventLogRequest
+    {
+        public string LogName { get; set; }
+    }
+
+    public class EventLogInfoData
+    {
+        public string LogName { get; set; }
+    }
+
+    public class EventLogResponse
+    {
+    }
+}

@@ -1,0 +1,144 @@
+// Stand-in for the Core relay and CSM link managers and the local agent's GUI service.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Net.Sockets;
+using AlveNix.Mellalio.Core.Communications;
+
+namespace AlveNix.Mellalio.Core.Agent
+{
+    /// <summary>
+    /// Opens relay links to devices: a real listening port on 127.0.0.1 for each.
+    /// </summary>
+    public class RelayManage
+    {
+        private readonly StandInServer _server;
+        private readonly Dictionary<string, TcpListener> _links = new Dictionary<string, TcpListener>();
+
+        internal RelayManage(StandInServer server)
+        {
+            _server = server;
+        }
+
+        public ChangeRelayResponse AddListeningRelayLink(CommsTypeEnum commsType, long deviceId, int remotePort, string address, string password)
+        {
+            Device device;
+            try
+            {
+                device = _server.Reach(deviceId);
+            }
+            catch (Exception ex)
+            {
+                return new ChangeRelayResponse(ex.Message, 0, false, password, false);
+            }
+            var listener = new TcpListener(IPAddress.Parse(address), 0);
+            listener.Start();
+            Remove(device.DeviceSession);
+            _links[device.DeviceSession] = listener;
+            return new ChangeRelayResponse(commsType + " relay to " + device.HostName + ":" + remotePort, ((IPEndPoint)listener.LocalEndpoint).Port, true, password, commsType == CommsTypeEnum.Rdp);
+        }
+
+        internal void Remove(string deviceSession)
+        {
+            TcpListener listener;
+            if (_links.TryGetValue(deviceSession, out listener))
+            {
+                listener.Stop();
+                _links.Remove(deviceSession);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The GUI side of the local agent service and of the CSM link.
+    /// </summary>
+    public partial class GuiService
+    {
+        private readonly StandInServer _server;
+
+        internal GuiService(StandInServer server)
+        {
+            _server = server;
+            Sent = new List<KeyValuePair<string, ChatMessage>>();
+        }
+
+        public bool PrivacyModeSetting { get; set; }
+
+        /// <summary>
+        /// What each device session's user was sent, in order.
+        /// </summary>
+        public List<KeyValuePair<string, ChatMessage>> Sent { get; }
+
+        /// <summary>
+        /// Delivers a chat message to the user of a device session; throws when offline.
+        /// </summary>
+        public void Request(string deviceSession, ChatMessage message, bool note)
+        {
+            if (!_server.Online) throw new InvalidOperationException("The server cannot be reached.");
+            lock (Sent) Sent.Add(new KeyValuePair<string, ChatMessage>(deviceSession, message));
+        }
+    }
+
+    public partial class GuiService
+    {
+        private readonly List<FileTransferStatus> _transfers = new List<FileTransferStatus>();
+
+        /// <summary>
+        /// Queues the files and copies them one by one on a worker thread.
+        /// </summary>
+        public void AddFiles(IEnumerable<FileManagement.WorkBits.FileTransferEntry> files)
+        {
+            var queued = new List<FileTransferStatus>();
+            lock (_transfers)
+            {
+                foreach (var file in files)
+                {
+                    var status = new FileTransferStatus { Id = _transfers.Count + 1, FromPath = file.FromPath, ToPath = file.ToPath };
+                    _transfers.Add(status);
+                    queued.Add(status);
+                }
+            }
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                foreach (var status in queued)
+                {
+                    if (status.Cancelled) continue;
+                    try
+                    {
+                        File.Copy(status.FromPath, status.ToPath, true);
+                        status.Percent = 100;
+                    }
+                    catch (Exception ex)
+                    {
+                        status.Error = ex.Message;
+                    }
+                }
+            });
+        }
+
+        public void CancelTransfer(IEnumerable<int> ids)
+        {
+            lock (_transfers)
+            {
+                foreach (var status in _transfers.Where(t => ids.Contains(t.Id) && t.Percent < 100))
+                    status.Cancelled = true;
+            }
+        }
+
+        public IEnumerable<FileTransferStatus> GetStatus()
+        {
+            lock (_transfers) return _transfers.ToList();
+        }
+    }
+
+    public static class MellalioServiceConnection
+    {
+        public static GuiService GuiService
+        {
+            get { return CoreLink.Server.CsLinkManage; }
+        }
+    }
+}

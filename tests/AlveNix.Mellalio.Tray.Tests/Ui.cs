@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using AlveNix.Mellalio.Core.Agent;
+using AlveNix.Mellalio.Tray.Gui;
+using AlveNix.Mellalio.Tray.Shell;
+
+namespace AlveNix.Mellalio.Tray.Tests
+{
+    /// <summary>
+    /// The program's UI thread for the tests: the program is started on it as Program.Main does,
+    /// and each test works on it through Run.
+    /// </summary>
+    internal static class Ui
+    {
+        private static Control _control;
+
+        /// <summary>
+        /// Starts the UI thread once. (Not a static constructor: the thread reads this class's
+        /// fields while it starts.)
+        /// </summary>
+        private static void StartThread()
+        {
+            if (_control != null) return;
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                _control = new Control();
+                _control.CreateControl();
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+        }
+
+        public static StandInServer Server { get; private set; }
+
+        public static DeviceForm Form
+        {
+            get { return (DeviceForm)GuiImpl.Instance.MainForm; }
+        }
+
+        /// <summary>
+        /// Starts the program afresh against a new stand-in server.
+        /// </summary>
+        public static void Start()
+        {
+            StartThread();
+            Run(() =>
+            {
+                WindowsFormsSynchronizationContext.AutoInstall = true;
+                GuiImpl.Instance.Close();
+                foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Close();
+                Server = new StandInServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"));
+                CoreLink.Connect(Server);
+                GuiImpl.Instance.Shell = new TrayShell(Server);
+                GuiImpl.Instance.Show(true);
+            });
+        }
+
+        public static void Run(Action action)
+        {
+            _control.Invoke(action);
+        }
+
+        public static T Run<T>(Func<T> func)
+        {
+            return (T)_control.Invoke(func);
+        }
+
+        /// <summary>
+        /// Waits, while the UI thread runs, until the condition holds on it.
+        /// </summary>
+        public static void WaitFor(Func<bool> condition, int seconds = 30)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!Run(condition))
+            {
+                if (DateTime.Now > end) throw new TimeoutException("The condition did not come true.");
+                Thread.Sleep(50);
+            }
+        }
+    }
+}
