@@ -386,6 +386,22 @@ namespace AlveNix.Mellalio.Common.NetworkMonitoring
 
 namespace WindowsAgent
 {
+    public class ServicesRequest
+    {
+    }
+
+    public class ServiceStatusRequest
+    {
+        public string ServiceName { get; set; }
+        public System.ServiceProcess.ServiceControllerStatus Status { get; set; }
+    }
+
+    public class ServiceStartModeRequest
+    {
+        public string ServiceName { get; set; }
+        public string StartMode { get; set; }
+    }
+
     public class EventLogRequest
     {
         public string LogName { get; set; }

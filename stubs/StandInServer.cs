@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using AlveNix.Mellalio.Core.Tray;
+using WindowsAgent;
 
 namespace AlveNix.Mellalio.Core.Agent
 {
@@ -42,6 +43,9 @@ namespace AlveNix.Mellalio.Core.Agent
             RelayManage = new RelayManage(this);
             CsLinkManage = new GuiService(this);
             Handle<ScreenShotRequest>(TakeScreenShot);
+            Handle<ServicesRequest>(ListServices);
+            Handle<ServiceStatusRequest>(ChangeServiceStatus);
+            Handle<ServiceStartModeRequest>(ChangeServiceStartMode);
         }
 
         public string DataFolder { get; }

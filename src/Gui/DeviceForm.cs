@@ -101,6 +101,8 @@ namespace AlveNix.Mellalio.Tray.Gui
             BaseContent view = null;
             if (deviceWorkPadVM is ScreenShotPadVM)
                 view = new ScreenShotContent(deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is ServicesPadVM)
+                view = new RemoteServicesContent(deviceWorkPadVM, dockPanel);
             if (view != null)
                 deviceWorkPadVM.InitializeView(view);
         }

@@ -28,6 +28,14 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             Run(completed, request);
         }
 
+        /// <summary>
+        /// Lists the device's services, or changes one of them.
+        /// </summary>
+        public void Services(RunWorkerCompletedEventHandler completed, object request)
+        {
+            Run(completed, request);
+        }
+
         public void ScreenShot(RunWorkerCompletedEventHandler completed)
         {
             Run(completed, new ScreenShotRequest());

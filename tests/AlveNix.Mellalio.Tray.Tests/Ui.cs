@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using AlveNix.Mellalio.Core.Agent;
+using AlveNix.Mellalio.Tray.Core;
 using AlveNix.Mellalio.Tray.Gui;
 using AlveNix.Mellalio.Tray.Shell;
 
@@ -61,6 +62,35 @@ namespace AlveNix.Mellalio.Tray.Tests
                 GuiImpl.Instance.Shell = new TrayShell(Server);
                 GuiImpl.Instance.Show(true);
             });
+        }
+
+        /// <summary>
+        /// Selects the device and opens the tool on it, as the Tools menu does; returns the pad.
+        /// </summary>
+        public static T Open<T>(string hostName, RemoteToolActivatedArgs tool) where T : BaseContent
+        {
+            return Run(() =>
+            {
+                Form.SelectedDevice = Form.DeviceList.Devices.Single(d => d.HostName == hostName);
+                Form.ActivateTool(tool);
+                return Form.Pads.OfType<T>().Single(p => p.DeviceWorkPadVM.Device.HostName == hostName);
+            });
+        }
+
+        /// <summary>
+        /// The control of that name inside the window or pad.
+        /// </summary>
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Runs the action once the UI thread is free again, for instance inside a modal dialog.
+        /// </summary>
+        public static void Later(Action action)
+        {
+            _control.BeginInvoke(action);
         }
 
         public static void Run(Action action)
