@@ -186,16 +186,42 @@ namespace AlveNix.Mellalio.Core.Agent
         public bool IncludeEntries { get; set; }
     }
 
+    public interface ITreeItemNode
+    {
+        string Name { get; }
+        bool ContainsNodes { get; }
+    }
+
     public class FileSystemItem
     {
         public string Name { get; set; }
         public string Path { get; set; }
     }
 
+    public class RegistryKeyNode : ITreeItemNode
+    {
+        public string Name { get; set; }
+        public bool ContainsNodes { get; set; }
+    }
+
+    public class RegistryItemEntry
+    {
+        public string Name { get; set; }
+        public Microsoft.Win32.RegistryValueKind ValueKind { get; set; }
+        public object Value { get; set; }
+        public bool IsDefaultItem { get; set; }
+    }
+
+    /// <summary>
+    /// The sub-nodes of the browsed path and, when asked for, its entries (else null).
+    /// </summary>
     public class TreeItemResponse
     {
+        public bool IsError { get; set; }
+        public string Message { get; set; }
+        public string Root { get; set; }
         public List<object> Nodes { get; } = new List<object>();
-        public List<object> Entries { get; } = new List<object>();
+        public List<object> Entries { get; set; }
     }
 
     public class FileTransferStatus
@@ -222,8 +248,37 @@ namespace AlveNix.Mellalio.Core.Agent
         public byte[] Png { get; set; }
     }
 
+    public enum RegistryEditRequestType
+    {
+        AddKey,
+        AddValue,
+        DeleteKey,
+        DeleteValue,
+        EditKeyName,
+        EditValue
+    }
+
     public class RegistryEditRequest
     {
+        public RegistryEditRequestType RequestType { get; set; }
+        public string RegKeyPath { get; set; }
+        public string OldRegKeyName { get; set; }
+        public string NewRegKeyName { get; set; }
+        public string ValueName { get; set; }
+        public string NewValueName { get; set; }
+        public object Value { get; set; }
+        public Microsoft.Win32.RegistryValueKind ValueKind { get; set; }
+        public bool IsDefaultItem { get; set; }
+    }
+
+    /// <summary>
+    /// NewKey is the name of the key or value the edit added.
+    /// </summary>
+    public class RegistryEditResponse
+    {
+        public bool IsError { get; set; }
+        public string Message { get; set; }
+        public string NewKey { get; set; }
     }
 
     public class ServiceInfoData

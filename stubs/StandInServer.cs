@@ -43,6 +43,8 @@ namespace AlveNix.Mellalio.Core.Agent
             RelayManage = new RelayManage(this);
             CsLinkManage = new GuiService(this);
             Handle<ScreenShotRequest>(TakeScreenShot);
+            Handle<TreeItemRequest>((device, request) => BrowseRegistry(request));
+            Handle<RegistryEditRequest>(EditRegistry);
             Handle<ServicesRequest>(ListServices);
             Handle<ServiceStatusRequest>(ChangeServiceStatus);
             Handle<ServiceStartModeRequest>(ChangeServiceStartMode);

@@ -103,6 +103,8 @@ namespace AlveNix.Mellalio.Tray.Gui
                 view = new ScreenShotContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is ServicesPadVM)
                 view = new RemoteServicesContent(deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is RegistryPadVM)
+                view = new RemoteRegistryContent(deviceWorkPadVM, dockPanel);
             if (view != null)
                 deviceWorkPadVM.InitializeView(view);
         }

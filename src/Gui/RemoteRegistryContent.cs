@@ -617,7 +617,7 @@ namespace AlveNix.Mellalio.Tray.Gui
                         if (state is KeyDeleteState)
                         {
                             KeyDeleteState deleteState = (KeyDeleteState)state;
-                            tvTreeBrowser.Nodes.Remove(deleteState.item);
+                            deleteState.item.Remove();
                         }
                     }
                     else

@@ -36,6 +36,16 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             Run(completed, request);
         }
 
+        public void RegistryTreeBrowse(RunWorkerCompletedEventHandler completed, TreeItemRequest request)
+        {
+            Run(completed, request);
+        }
+
+        public void RegistryEdit(RunWorkerCompletedEventHandler completed, RegistryEditRequest request)
+        {
+            Run(completed, request);
+        }
+
         public void ScreenShot(RunWorkerCompletedEventHandler completed)
         {
             Run(completed, new ScreenShotRequest());

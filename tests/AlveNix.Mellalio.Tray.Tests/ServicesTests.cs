@@ -92,9 +92,8 @@ namespace AlveNix.Mellalio.Tray.Tests
         {
             Ui.Run(() =>
             {
-                Ui.Later(() =>
+                Ui.WhenOpen<ServicePropertiesForm>(form =>
                 {
-                    var form = Application.OpenForms.OfType<ServicePropertiesForm>().Single();
                     form.cmbStartupType.SelectedItem = "Manual";
                     form.btnOK.PerformClick();
                 });

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AlveNix.Mellalio.Core.Agent;
@@ -86,11 +87,52 @@ namespace AlveNix.Mellalio.Tray.Tests
         }
 
         /// <summary>
-        /// Runs the action once the UI thread is free again, for instance inside a modal dialog.
+        /// A private field of a pad, such as a menu item, which Find does not reach.
         /// </summary>
-        public static void Later(Action action)
+        public static T Field<T>(object owner, string name)
         {
-            _control.BeginInvoke(action);
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Calls a private event handler of a pad, as the control it listens to would.
+        /// </summary>
+        public static void Raise(object owner, string handler, EventArgs args)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { owner, args });
+        }
+
+        /// <summary>
+        /// Closes the open task dialog (after the UI thread is free again) and returns its text.
+        /// </summary>
+        public static string CloseTaskDialog()
+        {
+            string text = null;
+            WaitFor(() =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "TaskDialog");
+                if (dialog == null) return false;
+                text = Find<Label>(dialog, "lblText").Text;
+                dialog.Close();
+                return true;
+            });
+            return text;
+        }
+
+        /// <summary>
+        /// Once a window of that type is open (for instance a modal dialog about to be shown),
+        /// works in it on the UI thread.
+        /// </summary>
+        public static void WhenOpen<T>(Action<T> action) where T : Form
+        {
+            _control.BeginInvoke(new Action(() =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    WhenOpen(action);
+                else
+                    action(form);
+            }));
         }
 
         public static void Run(Action action)
