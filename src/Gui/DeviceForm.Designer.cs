@@ -7,6 +7,7 @@ namespace AlveNix.Mellalio.Tray.Gui
         private System.Windows.Forms.ToolStripMenuItem mnuTools;
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel lblStatus;
+        private System.Windows.Forms.ToolStripStatusLabel lblPolicy;
         private System.Windows.Forms.Splitter splitter;
         private DeviceListControl deviceList;
         private WeifenLuo.WinFormsUI.Docking.DockPanel dockPanel;
@@ -26,6 +27,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             this.mnuTools = new System.Windows.Forms.ToolStripMenuItem();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.lblStatus = new System.Windows.Forms.ToolStripStatusLabel();
+            this.lblPolicy = new System.Windows.Forms.ToolStripStatusLabel();
             this.deviceList = new AlveNix.Mellalio.Tray.Gui.DeviceListControl();
             this.splitter = new System.Windows.Forms.Splitter();
             this.dockPanel = new WeifenLuo.WinFormsUI.Docking.DockPanel();
@@ -45,13 +47,17 @@ namespace AlveNix.Mellalio.Tray.Gui
             // 
             // statusStrip
             // 
-            this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.lblStatus });
+            this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.lblStatus, this.lblPolicy });
             this.statusStrip.Name = "statusStrip";
             // 
             // lblStatus
             // 
             this.lblStatus.Name = "lblStatus";
             this.lblStatus.Text = "Online";
+            // 
+            // lblPolicy
+            // 
+            this.lblPolicy.Name = "lblPolicy";
             // 
             // deviceList
             // 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using AlveNix.Mellalio.Core.Agent;
+using AlveNix.Mellalio.Core.Communications;
 using AlveNix.Mellalio.Core.Tray;
 using AlveNix.Mellalio.Core.Windows;
 using AlveNix.Mellalio.Tray.Core;
@@ -62,7 +63,7 @@ namespace AlveNix.Mellalio.Tray.Gui
 
         public string StatusText
         {
-            get { return lblStatus.Text; }
+            get { return lblStatus.Text + " " + lblPolicy.Text; }
         }
 
         public DeviceVM SelectedDevice
@@ -109,8 +110,13 @@ namespace AlveNix.Mellalio.Tray.Gui
                 deviceWorkPadVM.InitializeView(view);
         }
 
+        /// <summary>
+        /// Opens the remote takeover (RDP or VNC, as asked) on the device CSM names.
+        /// </summary>
         public void CsmRto(TunnelAgentArgs tunnelArgs)
         {
+            SelectedDevice = Presenter.Devices.FirstOrDefault(d => d.Device.Id == tunnelArgs.DeviceId);
+            ActivateTool(new RemoteToolActivatedArgs(tunnelArgs.CommsType == CommsTypeEnum.Rdp ? RemoteTools.RDP : RemoteTools.VNC, true));
         }
 
         public void CsmNetworkTunnel(TunnelAgentArgs tunnelArgs)
@@ -119,6 +125,8 @@ namespace AlveNix.Mellalio.Tray.Gui
 
         public void CsmConnectToDevice(TunnelAgentArgs tunnelArgs)
         {
+            SelectedDevice = Presenter.Devices.FirstOrDefault(d => d.Device.Id == tunnelArgs.DeviceId);
+            if (SelectedDevice != null) SelectedDevice.Connected = true;
         }
 
         public void DirectOk(string deviceSessionId, bool ok)
@@ -166,10 +174,16 @@ namespace AlveNix.Mellalio.Tray.Gui
 
         public void GuiPolicyChanged(GuiPolicy policy)
         {
+            lblPolicy.Text = policy.OnDemand ? "On-demand policy: remote access requests are refused" : string.Empty;
         }
 
+        /// <summary>
+        /// Selects the device whose user asks for support, and says so.
+        /// </summary>
         public void SupportRequestReceived(string deviceKey)
         {
+            SelectedDevice = Presenter.Devices.FirstOrDefault(d => d.Device.DeviceKey.ToString() == deviceKey);
+            if (SelectedDevice != null) lblStatus.Text = "The user of " + SelectedDevice.HostName + " asks for support";
         }
 
         public void NetworkScanDeviceReceived(NetworkResourceFoundArgs args)

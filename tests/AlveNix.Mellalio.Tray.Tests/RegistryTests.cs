@@ -115,7 +115,7 @@ namespace AlveNix.Mellalio.Tray.Tests
             Ui.WaitFor(() => _tree.SelectedNode != null && _tree.SelectedNode.Text == "New Key #1");
             var added = Ui.Run(() => _tree.SelectedNode);
             Rename(added, "Renamed");
-            Ui.WaitFor(() => added.Text == "Renamed");
+            Ui.WaitFor(() => added.Text == "Renamed" && !Ui.Field<bool>(_pad, "_waitingForBrowseResponse"));
             Assert.Equal(new[] { "renamed", "sample" }, Keys());
 
             Menu(_tree, "stringValueToolStripMenuItem");
