@@ -50,6 +50,7 @@ namespace AlveNix.Mellalio.Core.Agent
             if (request.Status == ServiceControllerStatus.Paused && (!service.CanPauseAndContinue || service.Status != ServiceControllerStatus.Running))
                 throw new InvalidOperationException("The service " + service.DisplayName + " cannot be paused.");
             service.Status = request.Status;
+            AddEvent(device, "System", "Information", "Service Control Manager", "The " + service.DisplayName + " service entered the " + service.Status + " state.");
             return Copy(service);
         }
 

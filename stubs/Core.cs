@@ -457,17 +457,41 @@ namespace WindowsAgent
         public string StartMode { get; set; }
     }
 
+    /// <summary>
+    /// Asks for the entries of one log.
+    /// </summary>
     public class EventLogRequest
     {
         public string LogName { get; set; }
     }
 
+    /// <summary>
+    /// Asks for the list of logs.
+    /// </summary>
+    public class EventLogListRequest
+    {
+    }
+
     public class EventLogInfoData
     {
         public string LogName { get; set; }
+        public int Entries { get; set; }
     }
 
+    public class EventLogEntryData
+    {
+        public DateTime Time { get; set; }
+        public string Level { get; set; }
+        public string Source { get; set; }
+        public string Message { get; set; }
+    }
+
+    /// <summary>
+    /// A log's entries, newest first.
+    /// </summary>
     public class EventLogResponse
     {
+        public string LogName { get; set; }
+        public List<EventLogEntryData> Entries { get; set; }
     }
 }

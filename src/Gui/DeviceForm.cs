@@ -102,6 +102,8 @@ namespace AlveNix.Mellalio.Tray.Gui
             BaseContent view = null;
             if (deviceWorkPadVM is ScreenShotPadVM)
                 view = new ScreenShotContent(deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is EventLogPadVM)
+                view = new EventLogContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is ServicesPadVM)
                 view = new RemoteServicesContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is RegistryPadVM)

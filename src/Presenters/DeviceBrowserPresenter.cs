@@ -8,6 +8,7 @@ using AlveNix.Mellalio.Core.Tray;
 using AlveNix.Mellalio.Tray.Core;
 using AlveNix.Mellalio.Tray.ViewModels;
 using AlveNix.Mellalio.Tray.Views;
+using WindowsAgent;
 
 namespace AlveNix.Mellalio.Tray.Presenters
 {
@@ -69,6 +70,16 @@ namespace AlveNix.Mellalio.Tray.Presenters
                         pad.View.Error(a.Error.Message);
                     else
                         ((ScreenShotPadVM)pad).ShowScreenShot(Image.FromStream(new MemoryStream(((ScreenShotResponse)a.Result).Png)));
+                });
+            }
+            else if (pad is EventLogPadVM)
+            {
+                service.EventLogs((s, a) =>
+                {
+                    if (a.Error != null)
+                        pad.View.Error(a.Error.Message);
+                    else
+                        ((EventLogPadVM)pad).ShowEventLogs((IEnumerable<EventLogInfoData>)a.Result);
                 });
             }
         }

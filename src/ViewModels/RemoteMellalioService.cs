@@ -28,6 +28,11 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             Run(completed, request);
         }
 
+        public void EventLogs(RunWorkerCompletedEventHandler completed)
+        {
+            Run(completed, new EventLogListRequest());
+        }
+
         /// <summary>
         /// Lists the device's services, or changes one of them.
         /// </summary>
