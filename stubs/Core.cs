@@ -234,6 +234,27 @@ namespace AlveNix.Mellalio.Core.Agent
         public string Error { get; set; }
     }
 
+    /// <summary>
+    /// One value of a device's audit (WMI style: Win32_ class, instance, property).
+    /// </summary>
+    public class AuditFieldValue
+    {
+        public string Namespace { get; set; }
+        public string ObjectName { get; set; }
+        public string InstanceName { get; set; }
+        public string PropertyName { get; set; }
+        public string Value { get; set; }
+    }
+
+    public class AuditRequest
+    {
+    }
+
+    public class FavouriteRequest
+    {
+        public bool Favourite { get; set; }
+    }
+
     public class ProbedDevice
     {
         public string HostName { get; set; }

@@ -45,6 +45,8 @@ namespace AlveNix.Mellalio.Core.Agent
             Handle<ScreenShotRequest>(TakeScreenShot);
             Handle<TreeItemRequest>((device, request) => BrowseRegistry(request));
             Handle<RegistryEditRequest>(EditRegistry);
+            Handle<AuditRequest>(Audit);
+            Handle<FavouriteRequest>(SetFavourite);
             Handle<EventLogListRequest>(ListEventLogs);
             Handle<EventLogRequest>(ReadEventLog);
             Handle<ServicesRequest>(ListServices);

@@ -100,7 +100,9 @@ namespace AlveNix.Mellalio.Tray.Gui
         public void WorkPadAdded(DeviceWorkPadVM deviceWorkPadVM)
         {
             BaseContent view = null;
-            if (deviceWorkPadVM is ScreenShotPadVM)
+            if (deviceWorkPadVM is HomePadVM)
+                view = new RemoteHomeContent((HomePadVM)deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is ScreenShotPadVM)
                 view = new ScreenShotContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is EventLogPadVM)
                 view = new EventLogContent(deviceWorkPadVM, dockPanel);
@@ -110,6 +112,9 @@ namespace AlveNix.Mellalio.Tray.Gui
                 view = new RemoteRegistryContent(deviceWorkPadVM, dockPanel);
             if (view != null)
                 deviceWorkPadVM.InitializeView(view);
+            // The summary follows the selected device, so it is always shown.
+            if (view is RemoteHomeContent)
+                view.Show();
         }
 
         /// <summary>

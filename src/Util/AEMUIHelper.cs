@@ -19,6 +19,18 @@ namespace AlveNix.Mellalio.Tray.Util
         }
 
         /// <summary>
+        /// The title labels of the device summary: white on the blue header line.
+        /// </summary>
+        public static void SetAEMDeviceSummaryTitleLabels(Label description, Label descriptionValue, Label version, Label versionValue)
+        {
+            foreach (var label in new[] { description, descriptionValue, version, versionValue })
+            {
+                label.ForeColor = Color.White;
+                label.BackColor = Color.Transparent;
+            }
+        }
+
+        /// <summary>
         /// Flat buttons with the given border colour and size.
         /// </summary>
         public static void SetFlatAppearance(Button[] buttons, Color borderColor, int borderSize)

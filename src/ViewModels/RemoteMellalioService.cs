@@ -51,6 +51,16 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             Run(completed, request);
         }
 
+        public void Audit(RunWorkerCompletedEventHandler completed)
+        {
+            Run(completed, new AuditRequest());
+        }
+
+        public void Favourite(RunWorkerCompletedEventHandler completed, bool favourite)
+        {
+            Run(completed, new FavouriteRequest { Favourite = favourite });
+        }
+
         public void ScreenShot(RunWorkerCompletedEventHandler completed)
         {
             Run(completed, new ScreenShotRequest());

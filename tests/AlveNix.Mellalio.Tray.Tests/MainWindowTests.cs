@@ -28,8 +28,9 @@ namespace AlveNix.Mellalio.Tray.Tests
             });
 
             Ui.WaitFor(() => Ui.Form.Pads.OfType<ScreenShotContent>().Any(p => p.Image != null));
-            Assert.Equal(DockState.Document, Ui.Run(() => Ui.Form.Pads.Single().DockState));
-            Assert.Same(Ui.Run(() => Ui.Form.DeviceList.Devices[0]), Ui.Run(() => Ui.Form.Pads.Single().DeviceWorkPadVM.Device));
+            var pad = Ui.Run(() => Ui.Form.Pads.OfType<ScreenShotContent>().Single());
+            Assert.Equal(DockState.Document, Ui.Run(() => pad.DockState));
+            Assert.Same(Ui.Run(() => Ui.Form.DeviceList.Devices[0]), Ui.Run(() => pad.DeviceWorkPadVM.Device));
         }
     }
 }

@@ -53,7 +53,7 @@ namespace AlveNix.Mellalio.Tray.Tests
             foreach (var name in path)
                 node = Ui.Run(() => node.Nodes.Cast<TreeNode>().Single(n => string.Equals(n.Text, name, StringComparison.OrdinalIgnoreCase)));
             Ui.Run(() => { _tree.SelectedNode = node; });
-            Ui.WaitFor(() => _tree.Enabled && !Ui.Field<bool>(_pad, "_waitingForBrowseResponse"));
+            Settle();
             return node;
         }
 
@@ -68,6 +68,17 @@ namespace AlveNix.Mellalio.Tray.Tests
                 _tree.Controls.OfType<TextBox>().Single().Text = name;
                 node.EndEdit(false);
             });
+        }
+
+        /// <summary>
+        /// Waits until the pad has the answers to what it asked for. (Answers may overtake each
+        /// other, as they do for a person clicking faster than the agent answers.)
+        /// </summary>
+        private void Settle()
+        {
+            Ui.WaitFor(() => !Ui.Field<bool>(_pad, "_waitingForBrowseResponse"));
+            System.Threading.Thread.Sleep(300);
+            Ui.WaitFor(() => _tree.Enabled && !Ui.Field<bool>(_pad, "_waitingForBrowseResponse"));
         }
 
         private string[][] Rows()
@@ -115,7 +126,8 @@ namespace AlveNix.Mellalio.Tray.Tests
             Ui.WaitFor(() => _tree.SelectedNode != null && _tree.SelectedNode.Text == "New Key #1");
             var added = Ui.Run(() => _tree.SelectedNode);
             Rename(added, "Renamed");
-            Ui.WaitFor(() => added.Text == "Renamed" && !Ui.Field<bool>(_pad, "_waitingForBrowseResponse"));
+            Ui.WaitFor(() => added.Text == "Renamed");
+            Settle();
             Assert.Equal(new[] { "renamed", "sample" }, Keys());
 
             Menu(_tree, "stringValueToolStripMenuItem");
@@ -161,7 +173,9 @@ namespace AlveNix.Mellalio.Tray.Tests
             Assert.Contains("A key named Other already exists.", Ui.CloseTaskDialog());
             Assert.Equal("sample", Ui.Run(() => sample.Text.ToLowerInvariant()));
 
-            Ui.Run(() => { _tree.SelectedNode = sample.Parent; _tree.SelectedNode = sample; });
+            Ui.Run(() => { _tree.SelectedNode = sample.Parent; });
+            Settle();
+            Ui.Run(() => { _tree.SelectedNode = sample; });
             Ui.WaitFor(() => Rows().Length == 2);
         }
     }
