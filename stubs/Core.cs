@@ -163,8 +163,54 @@ namespace AlveNix.Mellalio.Core.Agent
         public bool MirrorDriverActiveVerified { get; set; }
     }
 
+    public class TaskManagerRequest
+    {
+        public DateTime CpuLastReading { get; set; }
+        public DateTime MemoryLastReading { get; set; }
+        public DateTime DiskLastReading { get; set; }
+    }
+
+    public class ProcessData
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public long Memory { get; set; }
+    }
+
+    /// <summary>
+    /// The device's processes and its load when the readings were taken.
+    /// </summary>
     public class TaskManagerResponse
     {
+        public List<ProcessData> Processes { get; set; }
+        public DateTime ReadingTime { get; set; }
+        public double CpuPercent { get; set; }
+        public long MemoryUsed { get; set; }
+        public long MemoryTotal { get; set; }
+    }
+
+    public class KillProcessRequest
+    {
+        public List<int> ProcessIds { get; set; }
+    }
+
+    /// <summary>
+    /// A command line for the device's shell; its output comes back as CmdShellData.
+    /// </summary>
+    public class CmdShellRequest
+    {
+        public string DeviceSession { get; set; }
+        public string Command { get; set; }
+    }
+
+    /// <summary>
+    /// Asks which names in the shell's folder start with Prefix (folders only unless Files).
+    /// </summary>
+    public class CmdShellCompletionRequest
+    {
+        public string DeviceSession { get; set; }
+        public string Prefix { get; set; }
+        public bool Files { get; set; }
     }
 
     public class SoftwareJobComponent

@@ -46,6 +46,10 @@ namespace AlveNix.Mellalio.Core.Agent
             Handle<TreeItemRequest>((device, request) => BrowseRegistry(request));
             Handle<RegistryEditRequest>(EditRegistry);
             Handle<AuditRequest>(Audit);
+            Handle<TaskManagerRequest>(ReadTaskManager);
+            Handle<KillProcessRequest>(KillProcesses);
+            Handle<CmdShellRequest>(RunShellCommand);
+            Handle<CmdShellCompletionRequest>(CompleteShellName);
             Handle<FavouriteRequest>(SetFavourite);
             Handle<EventLogListRequest>(ListEventLogs);
             Handle<EventLogRequest>(ReadEventLog);

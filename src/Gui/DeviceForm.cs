@@ -106,6 +106,10 @@ namespace AlveNix.Mellalio.Tray.Gui
                 view = new ScreenShotContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is EventLogPadVM)
                 view = new EventLogContent(deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is TaskManagerPadVM)
+                view = new TaskManagerContent(deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is CmdShellPadVM)
+                view = new CmdShellContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is ServicesPadVM)
                 view = new RemoteServicesContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is RegistryPadVM)
@@ -147,8 +151,13 @@ namespace AlveNix.Mellalio.Tray.Gui
             lblStatus.Text = online ? "Online" : "Offline";
         }
 
+        /// <summary>
+        /// Hands the output of a device's shell to that device's command shell pad.
+        /// </summary>
         public void CmdShell(CmdShellData cmdShellData)
         {
+            var pad = Presenter.WorkSpace.Main.OfType<CmdShellPadVM>().FirstOrDefault(p => p.Device.Device.DeviceSession == cmdShellData.DeviceSession);
+            if (pad != null) pad.ShowOutput(cmdShellData);
         }
 
         public void RelayRemoved(string deviceSession)

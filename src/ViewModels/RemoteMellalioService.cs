@@ -61,6 +61,22 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             Run(completed, new FavouriteRequest { Favourite = favourite });
         }
 
+        /// <summary>
+        /// Reads the device's processes and load, or ends processes.
+        /// </summary>
+        public void TaskManager(RunWorkerCompletedEventHandler completed, object request)
+        {
+            Run(completed, request);
+        }
+
+        /// <summary>
+        /// Sends a command line to the device's shell, or asks it to complete a name.
+        /// </summary>
+        public void CmdShell(RunWorkerCompletedEventHandler completed, object request)
+        {
+            Run(completed, request);
+        }
+
         public void ScreenShot(RunWorkerCompletedEventHandler completed)
         {
             Run(completed, new ScreenShotRequest());
