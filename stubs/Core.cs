@@ -453,30 +453,69 @@ namespace AlveNix.Mellalio.Core.Agent.Deployment
 
 namespace AlveNix.Mellalio.Core.Agent.MappedDrives
 {
+    /// <summary>
+    /// A user's network drive; two drives are the same when all their fields are.
+    /// </summary>
     public class NetworkDrive
     {
+        public string Username { get; set; }
+        public string DriveLetter { get; set; }
+        public string Name { get; set; }
+        public string RemoteHost { get; set; }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as NetworkDrive;
+            return other != null && other.Username == Username && other.DriveLetter == DriveLetter && other.Name == Name && other.RemoteHost == RemoteHost;
+        }
+
+        public override int GetHashCode()
+        {
+            return (Username + "|" + DriveLetter + "|" + Name + "|" + RemoteHost).GetHashCode();
+        }
     }
 
     public class LogicalDisk
+    {
+        public string Name { get; set; }
+        public string Format { get; set; }
+        public long Size { get; set; }
+        public long FreeSpace { get; set; }
+    }
+
+    public class LogicalDisksRequest
+    {
+    }
+
+    public class NetworkDrivesRequest
     {
     }
 
     public class CreateNetworkDriveRequest
     {
+        public NetworkDrive Drive { get; set; }
+        public string Password { get; set; }
     }
 
     public class RemoveNetworkDriveRequest
     {
+        public NetworkDrive Drive { get; set; }
+        public bool Force { get; set; }
     }
 
     public class CheckCredentialsRequest
     {
+        public string RemoteHost { get; set; }
+        public string Username { get; set; }
+        public string Password { get; set; }
     }
 
     public enum NetworkDriveOperationResult
     {
         Success,
-        Failure
+        DriveLetterInUse,
+        InvalidCredentials,
+        NotFound
     }
 }
 

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using AlveNix.Mellalio.Core.Agent.MappedDrives;
 using AlveNix.Mellalio.Core.Tray;
 using WindowsAgent;
 
@@ -46,6 +47,11 @@ namespace AlveNix.Mellalio.Core.Agent
             Handle<TreeItemRequest>((device, request) => BrowseRegistry(request));
             Handle<RegistryEditRequest>(EditRegistry);
             Handle<AuditRequest>(Audit);
+            Handle<LogicalDisksRequest>(ListLogicalDisks);
+            Handle<NetworkDrivesRequest>(ListNetworkDrives);
+            Handle<CheckCredentialsRequest>(CheckCredentials);
+            Handle<CreateNetworkDriveRequest>(CreateNetworkDrive);
+            Handle<RemoveNetworkDriveRequest>(RemoveNetworkDrive);
             Handle<TaskManagerRequest>(ReadTaskManager);
             Handle<KillProcessRequest>(KillProcesses);
             Handle<CmdShellRequest>(RunShellCommand);

@@ -8,6 +8,7 @@ using AlveNix.Mellalio.Core.Tray;
 using AlveNix.Mellalio.Core.Windows;
 using AlveNix.Mellalio.Tray.Core;
 using AlveNix.Mellalio.Tray.Extensions;
+using AlveNix.Mellalio.Tray.Gui.MappedDrives;
 using AlveNix.Mellalio.Tray.Presenters;
 using AlveNix.Mellalio.Tray.ViewModels;
 using AlveNix.Mellalio.Tray.Views;
@@ -110,6 +111,8 @@ namespace AlveNix.Mellalio.Tray.Gui
                 view = new TaskManagerContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is CmdShellPadVM)
                 view = new CmdShellContent(deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is MappedDrivesPadVM)
+                view = new RemoteMappedDrivesContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is ServicesPadVM)
                 view = new RemoteServicesContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is RegistryPadVM)

@@ -102,6 +102,14 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             Run(completed, request);
         }
 
+        /// <summary>
+        /// Lists the device's logical disks or mapped drives.
+        /// </summary>
+        public void MappedDrives(RunWorkerCompletedEventHandler completed, object request)
+        {
+            Run(completed, request);
+        }
+
         public void AddMappedDrive(RunWorkerCompletedEventHandler completed, CreateNetworkDriveRequest request)
         {
             Run(completed, request);
