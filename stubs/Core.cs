@@ -301,9 +301,21 @@ namespace AlveNix.Mellalio.Core.Agent
         public bool Favourite { get; set; }
     }
 
+    public enum MellalioInstallStatus
+    {
+        None,
+        Accessible,
+        NotAccessible
+    }
+
+    /// <summary>
+    /// A host found by a network scan, with the state of the agent on it.
+    /// </summary>
     public class ProbedDevice
     {
         public string HostName { get; set; }
+        public MellalioInstallStatus MellalioInstalled { get; set; }
+        public string Version { get; set; }
     }
 
     public class ScreenShotRequest
@@ -442,12 +454,70 @@ namespace AlveNix.Mellalio.Core.Agent.FileManagement.WorkBits
 
 namespace AlveNix.Mellalio.Core.Agent.Deployment
 {
+    /// <summary>
+    /// The account the agent is deployed with, and the automatic network scan.
+    /// </summary>
     public class DeploySettings
     {
+        public DeploySettings(bool automaticDeploy, int networkScanHours, string userName, string password, bool hasPassword, bool changed)
+        {
+            AutomaticDeploy = automaticDeploy;
+            NetworkScanHours = networkScanHours;
+            UserName = userName;
+            Password = password;
+            HasPassword = hasPassword;
+            Changed = changed;
+        }
+
+        public bool AutomaticDeploy { get; private set; }
+        public int NetworkScanHours { get; private set; }
+        public string UserName { get; private set; }
+        public string Password { get; private set; }
+        public bool HasPassword { get; private set; }
+        public bool Changed { get; private set; }
+    }
+
+    public enum DeployReturnCode
+    {
+        Ok,
+        OkReboot,
+        ErrorCredentials,
+        ErrorNoInstallFiles,
+        Error,
+        WaitingToStart,
+        DownloadingSetup,
+        Deploying
+    }
+
+    public class DeployRequest
+    {
+        public List<string> Hosts { get; set; }
+    }
+
+    public class DeployJobsRequest
+    {
+    }
+
+    public class DeploySettingsRequest
+    {
+        /// <summary>
+        /// The settings to keep; null asks for the kept ones.
+        /// </summary>
+        public DeploySettings Save { get; set; }
+    }
+
+    public class NetworkScanRequest
+    {
+        public bool Cancel { get; set; }
     }
 
     public class DeployJob
     {
+        public string Host { get; set; }
+        public bool InstallAttempted { get; set; }
+        public int Result { get; set; }
+        public DateTime? TriedAt { get; set; }
+        public string StdError { get; set; }
     }
 }
 

@@ -20,3 +20,10 @@ namespace AlveNix.Mellalio.Core.Windows
     {
     }
 }
+
+namespace AlveNix.Mellalio.Core.DomainModel
+{
+    internal static class Namespace
+    {
+    }
+}

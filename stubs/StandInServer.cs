@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using AlveNix.Mellalio.Core.Agent.Deployment;
 using AlveNix.Mellalio.Core.Agent.MappedDrives;
 using AlveNix.Mellalio.Core.Tray;
 using WindowsAgent;
@@ -47,6 +48,10 @@ namespace AlveNix.Mellalio.Core.Agent
             Handle<TreeItemRequest>((device, request) => BrowseRegistry(request));
             Handle<RegistryEditRequest>(EditRegistry);
             Handle<AuditRequest>(Audit);
+            Handle<NetworkScanRequest>(Scan);
+            Handle<DeploySettingsRequest>(DeploySettingsOf);
+            Handle<DeployRequest>(Deploy);
+            Handle<DeployJobsRequest>(DeployJobsOf);
             Handle<LogicalDisksRequest>(ListLogicalDisks);
             Handle<NetworkDrivesRequest>(ListNetworkDrives);
             Handle<CheckCredentialsRequest>(CheckCredentials);

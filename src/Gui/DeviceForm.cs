@@ -113,6 +113,8 @@ namespace AlveNix.Mellalio.Tray.Gui
                 view = new CmdShellContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is MappedDrivesPadVM)
                 view = new RemoteMappedDrivesContent(deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is DeployPadVM)
+                view = new RemoteDeployContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is ServicesPadVM)
                 view = new RemoteServicesContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is RegistryPadVM)
@@ -205,8 +207,13 @@ namespace AlveNix.Mellalio.Tray.Gui
             if (SelectedDevice != null) lblStatus.Text = "The user of " + SelectedDevice.HostName + " asks for support";
         }
 
+        /// <summary>
+        /// Hands what a device's scan found to that device's deploy pad.
+        /// </summary>
         public void NetworkScanDeviceReceived(NetworkResourceFoundArgs args)
         {
+            var pad = Presenter.WorkSpace.Main.OfType<DeployPadVM>().FirstOrDefault(p => p.Device.Device.DeviceSession == args.SessionId);
+            if (pad != null) pad.ScanResult(args);
         }
 
         private void AddTool(string text, RemoteToolActivatedArgs args)

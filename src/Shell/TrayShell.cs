@@ -1,5 +1,6 @@
 using AlveNix.Mellalio.Core.Agent;
 using AlveNix.Mellalio.Core.Tray;
+using AlveNix.Mellalio.Tray.Core;
 using AlveNix.Mellalio.Tray.Gui;
 using AlveNix.Mellalio.Tray.Interfaces;
 
@@ -28,6 +29,7 @@ namespace AlveNix.Mellalio.Tray.Shell
             server.RelayRemoved += session => GuiImpl.Instance.RelayRemoved(session);
             server.CmdShell += data => GuiImpl.Instance.CmdShell(data);
             server.NetworkControlLog += args => GuiImpl.Instance.NetworkControlLog(args);
+            server.NetworkScanDevice += (session, device, complete) => GuiImpl.Instance.NetworkScanDeviceReceived(new NetworkResourceFoundArgs(device, complete, session));
         }
 
         public TrayPolicy Policy { get; private set; }

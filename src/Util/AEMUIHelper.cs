@@ -11,6 +11,19 @@ namespace AlveNix.Mellalio.Tray.Util
         public static readonly Color Grey102 = Color.FromArgb(102, 102, 102);
         public static readonly Color Grey235 = Color.FromArgb(235, 235, 235);
         public static readonly Color DarkGreyMenuItemsTextColor = Color.FromArgb(64, 64, 64);
+        public static readonly Color LightGreyMenuBackgroundColor = Color.FromArgb(245, 245, 245);
+
+        /// <summary>
+        /// Draws grid header cells flat, in the menu background colour.
+        /// </summary>
+        public static void GridViewCustom_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.RowIndex != -1) return;
+            using (var brush = new SolidBrush(LightGreyMenuBackgroundColor))
+                e.Graphics.FillRectangle(brush, e.CellBounds);
+            e.PaintContent(e.CellBounds);
+            e.Handled = true;
+        }
 
         public static void SetOptionsOnToolStripMenuItems(ToolStripMenuItem item, Color backColor, Color foreColor)
         {

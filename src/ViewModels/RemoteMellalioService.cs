@@ -77,6 +77,14 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             Run(completed, request);
         }
 
+        /// <summary>
+        /// Scans the device's network, or reads or keeps its deploy settings and jobs.
+        /// </summary>
+        public void Deploy(RunWorkerCompletedEventHandler completed, object request)
+        {
+            Run(completed, request);
+        }
+
         public void ScreenShot(RunWorkerCompletedEventHandler completed)
         {
             Run(completed, new ScreenShotRequest());
