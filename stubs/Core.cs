@@ -213,10 +213,30 @@ namespace AlveNix.Mellalio.Core.Agent
         public bool Files { get; set; }
     }
 
+    /// <summary>
+    /// A job (or an app) the server offers: its command line takes {parameter} values.
+    /// </summary>
     public class SoftwareJobComponent
     {
         public string Id { get; set; }
         public string Name { get; set; }
+        public string CommandLine { get; set; }
+        public List<string> Parameters { get; set; }
+    }
+
+    public class JobsRequest
+    {
+    }
+
+    public class RunJobRequest
+    {
+        public string Id { get; set; }
+        public Dictionary<string, string> Vars { get; set; }
+    }
+
+    public class WakeOnLanRequest
+    {
+        public List<long> DeviceIds { get; set; }
     }
 
     public enum TreeItemType

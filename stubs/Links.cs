@@ -134,6 +134,37 @@ namespace AlveNix.Mellalio.Core.Agent
         }
     }
 
+    public partial class GuiService
+    {
+        private string _runningApp;
+
+        /// <summary>
+        /// The apps offered to this machine's user.
+        /// </summary>
+        public List<SoftwareJobComponent> GetOfflineJobs()
+        {
+            return _server.Offered("app");
+        }
+
+        /// <summary>
+        /// Runs an app here, on a worker thread; RunningOfflineJob names it until it ends.
+        /// </summary>
+        public void RunOfflineJob(SoftwareJobComponent job)
+        {
+            _runningApp = job.Id;
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                StandInServer.RunCommandLine(job.CommandLine);
+                _runningApp = null;
+            });
+        }
+
+        public string RunningOfflineJob
+        {
+            get { return _runningApp; }
+        }
+    }
+
     public static class MellalioServiceConnection
     {
         public static GuiService GuiService

@@ -48,6 +48,9 @@ namespace AlveNix.Mellalio.Core.Agent
             Handle<TreeItemRequest>((device, request) => BrowseRegistry(request));
             Handle<RegistryEditRequest>(EditRegistry);
             Handle<AuditRequest>(Audit);
+            Handle<JobsRequest>(ListJobs);
+            Handle<RunJobRequest>(RunJob);
+            Handle<WakeOnLanRequest>(WakeOnLan);
             Handle<NetworkScanRequest>(Scan);
             Handle<DeploySettingsRequest>(DeploySettingsOf);
             Handle<DeployRequest>(Deploy);

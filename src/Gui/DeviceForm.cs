@@ -81,10 +81,15 @@ namespace AlveNix.Mellalio.Tray.Gui
             get { return dockPanel.Contents.OfType<BaseContent>(); }
         }
 
+        /// <summary>
+        /// Lists the devices and profiles; the selected device stays selected.
+        /// </summary>
         public void ShowDevices(IEnumerable<object> devicesAndProfiles)
         {
+            var selected = deviceList.SelectedItem;
             deviceList.Items.Clear();
             deviceList.Items.AddRange(devicesAndProfiles.ToArray());
+            if (selected != null) deviceList.SelectedItem = selected;
         }
 
         /// <summary>
@@ -103,6 +108,12 @@ namespace AlveNix.Mellalio.Tray.Gui
             BaseContent view = null;
             if (deviceWorkPadVM is HomePadVM)
                 view = new RemoteHomeContent((HomePadVM)deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is MyAppsPadVM)
+                view = new MyAppsContent(deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is JobPadVM)
+                view = new JobContent(deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is WakeOnLanPadVM)
+                view = new WakeOnLanContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is ScreenShotPadVM)
                 view = new ScreenShotContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is EventLogPadVM)
@@ -121,8 +132,9 @@ namespace AlveNix.Mellalio.Tray.Gui
                 view = new RemoteRegistryContent(deviceWorkPadVM, dockPanel);
             if (view != null)
                 deviceWorkPadVM.InitializeView(view);
-            // The summary follows the selected device, so it is always shown.
-            if (view is RemoteHomeContent)
+            // The summary follows the selected device and the apps are this machine's: both are
+            // always shown.
+            if (view is RemoteHomeContent || view is MyAppsContent)
                 view.Show();
         }
 

@@ -40,20 +40,20 @@ namespace AlveNix.Mellalio.Tray.Presenters
         /// </summary>
         public void LoadDevices()
         {
-            var items = new List<object>();
             foreach (var profile in CoreLink.Server.Profiles)
             {
-                var profileVM = new ProfileVM(profile);
-                Profiles.Add(profileVM);
-                items.Add(profileVM);
-                foreach (var device in profile.Devices)
-                {
-                    var deviceVM = new DeviceVM(device);
-                    Devices.Add(deviceVM);
-                    items.Add(deviceVM);
-                }
+                Profiles.Add(new ProfileVM(profile));
+                Devices.AddRange(profile.Devices.Select(d => new DeviceVM(d)));
             }
-            _view.ShowDevices(items);
+            ShowDevices();
+        }
+
+        /// <summary>
+        /// Shows the devices again, as they are now.
+        /// </summary>
+        public void ShowDevices()
+        {
+            _view.ShowDevices(Profiles.SelectMany(p => new object[] { p }.Concat(Devices.Where(d => d.Device.Profile == p.Profile.Name))));
         }
 
         private void View_RemoteToolActivated(object sender, RemoteToolActivatedArgs e)

@@ -13,13 +13,13 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             : base(deviceBrowserPresenter, view)
         {
             HomePad = new HomePadVM(deviceBrowserPresenter, this);
-            MyAppsPad = new DeviceWorkPadVM(deviceBrowserPresenter, this);
+            MyAppsPad = new MyAppsPadVM(deviceBrowserPresenter, this);
             MyTicketsPad = new DeviceWorkPadVM(deviceBrowserPresenter, this);
         }
 
         public HomePadVM HomePad { get; private set; }
 
-        public DeviceWorkPadVM MyAppsPad { get; private set; }
+        public MyAppsPadVM MyAppsPad { get; private set; }
 
         public DeviceWorkPadVM MyTicketsPad { get; private set; }
 

@@ -85,6 +85,14 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             Run(completed, request);
         }
 
+        /// <summary>
+        /// Lists or runs the jobs offered for the device, or wakes devices.
+        /// </summary>
+        public void Jobs(RunWorkerCompletedEventHandler completed, object request)
+        {
+            Run(completed, request);
+        }
+
         public void ScreenShot(RunWorkerCompletedEventHandler completed)
         {
             Run(completed, new ScreenShotRequest());
