@@ -9,7 +9,7 @@ namespace AlveNix.Mellalio.Core.Communications
     public enum CommsTypeEnum
     {
         Rdp,
-        Vnc,
+        VNC,
         Ssh,
         Http,
         Custom
@@ -154,6 +154,10 @@ namespace AlveNix.Mellalio.Core.Agent
         public bool Successful { get; }
         public string Password { get; }
         public bool PromptForCredentials { get; }
+    }
+
+    public class VncSessionRequest
+    {
     }
 
     public class VncSession

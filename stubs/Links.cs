@@ -38,7 +38,42 @@ namespace AlveNix.Mellalio.Core.Agent
             listener.Start();
             Remove(device.DeviceSession);
             _links[device.DeviceSession] = listener;
+            new Thread(() => Answer(listener, device)) { IsBackground = true }.Start();
             return new ChangeRelayResponse(commsType + " relay to " + device.HostName + ":" + remotePort, ((IPEndPoint)listener.LocalEndpoint).Port, true, password, commsType == CommsTypeEnum.Rdp);
+        }
+
+        /// <summary>
+        /// Answers for the device on each connection to the link: a remote desktop logon against
+        /// the device's accounts, or the screen a VNC viewer sees.
+        /// </summary>
+        private void Answer(TcpListener listener, Device device)
+        {
+            var accounts = File.ReadAllLines(Path.Combine(_server.DataFolder, "accounts.txt")).Where(l => l.StartsWith(device.Id + "|")).Select(l => l.Split('|')).ToList();
+            while (true)
+            {
+                TcpClient client;
+                try
+                {
+                    client = listener.AcceptTcpClient();
+                }
+                catch (SocketException)
+                {
+                    return;
+                }
+                catch (ObjectDisposedException)
+                {
+                    return;
+                }
+                var stream = client.GetStream();
+                var request = (new StreamReader(stream).ReadLine() ?? "").Split(' ');
+                var writer = new StreamWriter(stream) { AutoFlush = true };
+                if (request[0] == "VNC")
+                    writer.WriteLine("SCREEN " + device.HostName + " 2");
+                else if (request.Length > 2 && accounts.Any(a => a[1] == request[1] && a[2] == request[2]))
+                    writer.WriteLine("OK " + request[1] + "@" + device.HostName + (request.Length > 3 ? " (console)" : ""));
+                else
+                    writer.WriteLine("FAIL");
+            }
         }
 
         internal void Remove(string deviceSession)

@@ -48,6 +48,7 @@ namespace AlveNix.Mellalio.Core.Agent
             Handle<TreeItemRequest>((device, request) => BrowseRegistry(request));
             Handle<RegistryEditRequest>(EditRegistry);
             Handle<AuditRequest>(Audit);
+            Handle<VncSessionRequest>((device, request) => VncSessionOf(device));
             Handle<JobsRequest>(ListJobs);
             Handle<RunJobRequest>(RunJob);
             Handle<WakeOnLanRequest>(WakeOnLan);
@@ -105,6 +106,20 @@ namespace AlveNix.Mellalio.Core.Agent
                     return profile;
                 });
             }
+        }
+
+        private readonly Dictionary<long, VncSession> _vncSessions = new Dictionary<long, VncSession>();
+
+        /// <summary>
+        /// The VNC server state of a device: a Windows agent has the mirror driver installed,
+        /// not yet active.
+        /// </summary>
+        public VncSession VncSessionOf(Device device)
+        {
+            VncSession session;
+            if (!_vncSessions.TryGetValue(device.Id, out session))
+                _vncSessions[device.Id] = session = new VncSession { MirrorDriverInstalled = device.OsType == deviceOsType.Windows, MirrorDriverActiveVerified = true };
+            return session;
         }
 
         public Device FindDevice(long id)
@@ -183,7 +198,7 @@ namespace AlveNix.Mellalio.Core.Agent
                 case "offline": SetOnline(false); break;
                 case "chat": ChatMessageReceived?.Invoke(device.DeviceSession, new ChatMessage { Text = words.Length > 2 ? words[2] : "", UserName = "user@" + device.HostName }); break;
                 case "policy": GuiPolicyChanged?.Invoke(new GuiPolicy { OnDemand = words.Length > 1 && words[1] == "ondemand" }); break;
-                case "rto": CsmRto?.Invoke(Tunnel(device, words.Length > 2 && words[2] == "rdp" ? Communications.CommsTypeEnum.Rdp : Communications.CommsTypeEnum.Vnc)); break;
+                case "rto": CsmRto?.Invoke(Tunnel(device, words.Length > 2 && words[2] == "rdp" ? Communications.CommsTypeEnum.Rdp : Communications.CommsTypeEnum.VNC)); break;
                 case "connect": CsmConnectToDevice?.Invoke(Tunnel(device, Communications.CommsTypeEnum.Rdp)); DirectOk?.Invoke(device.DeviceSession, true); break;
                 case "tunnel": CsmNetworkTunnel?.Invoke(Tunnel(device, Communications.CommsTypeEnum.Custom)); break;
                 case "support": SupportRequestReceived?.Invoke(device.DeviceKey.ToString()); break;

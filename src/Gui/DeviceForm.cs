@@ -126,6 +126,10 @@ namespace AlveNix.Mellalio.Tray.Gui
                 view = new RemoteMappedDrivesContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is DeployPadVM)
                 view = new RemoteDeployContent(deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is RDPPadVM)
+                view = new RdpContent(deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is VNCPadVM)
+                view = new VncContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is ServicesPadVM)
                 view = new RemoteServicesContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is RegistryPadVM)
@@ -177,20 +181,28 @@ namespace AlveNix.Mellalio.Tray.Gui
             if (pad != null) pad.ShowOutput(cmdShellData);
         }
 
+        /// <summary>
+        /// The relay of a device session went away: its remote takeover sessions end.
+        /// </summary>
         public void RelayRemoved(string deviceSession)
         {
+            foreach (var pad in Pads.OfType<RtoContent>().Where(p => p.DeviceWorkPadVM.Device.Device.DeviceSession == deviceSession && p.ProtocolReady).ToList())
+                pad.Protocol.Disconnect();
         }
 
         public void ReEnableRemoteDesktop(string deviceSession)
         {
+            RelayRemoved(deviceSession);
         }
 
         public void LocalLoopbackDied(TaskEventArgs tea)
         {
+            RelayRemoved(tea.DeviceSession);
         }
 
         public void ProxyLoopbackDied(TaskEventArgs tea)
         {
+            RelayRemoved(tea.DeviceSession);
         }
 
         public void NetworkControlLog(TaskEventArgs tea)

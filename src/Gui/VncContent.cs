@@ -377,7 +377,7 @@ namespace AlveNix.Mellalio.Tray.Gui
         /// </summary>
         public void VNCResult(ChangeRelayResponse response, bool viewOnly)
         {
-            var vncProtocol = ProtocolFactory.Instance(Core.Communications.CommsTypeEnum.VNC, response.ListenPort);
+            var vncProtocol = ProtocolFactory.Instance(Mellalio.Core.Communications.CommsTypeEnum.VNC, response.ListenPort);
 
             Show(Properties.Resources.rtocontent_title, vncProtocol);
 

@@ -62,7 +62,15 @@ namespace AlveNix.Mellalio.Tray.Presenters
             if (device == null) return;
             var pad = WorkSpace.WorkPadRequested(device, e.RemoteTool);
             var service = new RemoteMellalioService(device);
-            if (pad is ScreenShotPadVM)
+            if (pad is RDPPadVM)
+            {
+                ((RDPPadVM)pad).UseConsoleSession = e is RDPToolActivatedArgs && ((RDPToolActivatedArgs)e).UseConsoleSession;
+            }
+            else if (pad is VNCPadVM)
+            {
+                ((VNCPadVM)pad).Connect(e is VNCToolActivatedArgs && ((VNCToolActivatedArgs)e).ViewOnly);
+            }
+            else if (pad is ScreenShotPadVM)
             {
                 service.ScreenShot((s, a) =>
                 {

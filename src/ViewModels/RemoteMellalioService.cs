@@ -93,6 +93,11 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             Run(completed, request);
         }
 
+        public void VncSession(RunWorkerCompletedEventHandler completed)
+        {
+            Run(completed, new VncSessionRequest());
+        }
+
         public void ScreenShot(RunWorkerCompletedEventHandler completed)
         {
             Run(completed, new ScreenShotRequest());

@@ -103,19 +103,19 @@ namespace AlveNix.Mellalio.Tray.Tests
         }
 
         /// <summary>
-        /// Closes the open task dialog (after the UI thread is free again) and returns its text.
+        /// Closes the task dialog that opens next (now, or later inside a modal loop) and returns
+        /// its text.
         /// </summary>
-        public static string CloseTaskDialog()
+        public static string CloseTaskDialog(Action action = null, DialogResult answer = DialogResult.Cancel)
         {
             string text = null;
-            WaitFor(() =>
+            WhenOpen<Form>(dialog =>
             {
-                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "TaskDialog");
-                if (dialog == null) return false;
                 text = Find<Label>(dialog, "lblText").Text;
-                dialog.Close();
-                return true;
-            });
+                dialog.DialogResult = answer;
+            }, "TaskDialog");
+            if (action != null) Run(action);
+            WaitFor(() => text != null);
             return text;
         }
 
@@ -123,13 +123,13 @@ namespace AlveNix.Mellalio.Tray.Tests
         /// Once a window of that type is open (for instance a modal dialog about to be shown),
         /// works in it on the UI thread.
         /// </summary>
-        public static void WhenOpen<T>(Action<T> action) where T : Form
+        public static void WhenOpen<T>(Action<T> action, string name = null) where T : Form
         {
             _control.BeginInvoke(new Action(() =>
             {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (name == null || f.Name == name));
                 if (form == null)
-                    WhenOpen(action);
+                    WhenOpen(action, name);
                 else
                     action(form);
             }));
