@@ -262,10 +262,16 @@ namespace AlveNix.Mellalio.Core.Agent
         bool ContainsNodes { get; }
     }
 
-    public class FileSystemItem
+    /// <summary>
+    /// A file or folder of a device; Path is the device's path, with / between folders.
+    /// </summary>
+    public class FileSystemItem : ITreeItemNode
     {
         public string Name { get; set; }
         public string Path { get; set; }
+        public bool IsDirectory { get; set; }
+        public bool ContainsNodes { get; set; }
+        public long Size { get; set; }
     }
 
     public class RegistryKeyNode : ITreeItemNode
@@ -419,6 +425,15 @@ namespace AlveNix.Mellalio.Core.Agent.FileManagement
     {
     }
 
+    public class RenameRequest : FileManagementRequest
+    {
+        public string NewName { get; set; }
+    }
+
+    public class DeleteRequest : FileManagementRequest
+    {
+    }
+
     public class CompositeFileManagementRequest
     {
         public List<FileManagementRequest> Requests { get; } = new List<FileManagementRequest>();
@@ -470,6 +485,7 @@ namespace AlveNix.Mellalio.Core.Agent.FileManagement.WorkBits
 
     public class FileTransferEntry
     {
+        public long DeviceId { get; set; }
         public string FromPath { get; set; }
         public string ToPath { get; set; }
         public FileTransferDirection Direction { get; set; }

@@ -131,7 +131,14 @@ namespace AlveNix.Mellalio.Core.Agent
             {
                 foreach (var file in files)
                 {
-                    var status = new FileTransferStatus { Id = _transfers.Count + 1, FromPath = file.FromPath, ToPath = file.ToPath };
+                    // The device's side of a transfer lies in the device's folder on this machine.
+                    var upload = file.Direction == FileManagement.WorkBits.FileTransferDirection.AddFiles;
+                    var status = new FileTransferStatus
+                    {
+                        Id = _transfers.Count + 1,
+                        FromPath = upload ? file.FromPath : _server.LocalPath(file.DeviceId, file.FromPath),
+                        ToPath = upload ? _server.LocalPath(file.DeviceId, file.ToPath) : file.ToPath
+                    };
                     _transfers.Add(status);
                     queued.Add(status);
                 }
@@ -143,8 +150,7 @@ namespace AlveNix.Mellalio.Core.Agent
                     if (status.Cancelled) continue;
                     try
                     {
-                        File.Copy(status.FromPath, status.ToPath, true);
-                        status.Percent = 100;
+                        Copy(status);
                     }
                     catch (Exception ex)
                     {
@@ -152,6 +158,29 @@ namespace AlveNix.Mellalio.Core.Agent
                     }
                 }
             });
+        }
+
+        /// <summary>
+        /// Bytes a transfer moves a second, so that a person can follow and cancel it.
+        /// </summary>
+        public int BytesPerSecond { get; set; } = 1 << 20;
+
+        private void Copy(FileTransferStatus status)
+        {
+            using (var from = File.OpenRead(status.FromPath))
+            using (var to = File.Create(status.ToPath))
+            {
+                var buffer = new byte[BytesPerSecond / 20];
+                int read;
+                while (!status.Cancelled && (read = from.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    to.Write(buffer, 0, read);
+                    status.Percent = (int)(100 * from.Position / Math.Max(1, from.Length));
+                    Thread.Sleep(50);
+                }
+                status.Percent = status.Cancelled ? status.Percent : 100;
+            }
+            if (status.Cancelled) File.Delete(status.ToPath);
         }
 
         public void CancelTransfer(IEnumerable<int> ids)

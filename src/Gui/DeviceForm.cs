@@ -130,6 +130,8 @@ namespace AlveNix.Mellalio.Tray.Gui
                 view = new RdpContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is VNCPadVM)
                 view = new VncContent(deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is FileTransferPadVM)
+                view = new FileTransferContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is ServicesPadVM)
                 view = new RemoteServicesContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is RegistryPadVM)

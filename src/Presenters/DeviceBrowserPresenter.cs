@@ -80,6 +80,16 @@ namespace AlveNix.Mellalio.Tray.Presenters
                         ((ScreenShotPadVM)pad).ShowScreenShot(Image.FromStream(new MemoryStream(((ScreenShotResponse)a.Result).Png)));
                 });
             }
+            else if (pad is FileTransferPadVM)
+            {
+                service.FileTransferTreeBrowse((s, a) =>
+                {
+                    if (a.Error != null)
+                        pad.View.Error(a.Error.Message);
+                    else
+                        ((FileTransferPadVM)pad).ShowFileTransfer((TreeItemResponse)a.Result);
+                }, new TreeItemRequest { ItemType = TreeItemType.FileSystem, Path = "/", IncludeEntries = true });
+            }
             else if (pad is EventLogPadVM)
             {
                 service.EventLogs((s, a) =>

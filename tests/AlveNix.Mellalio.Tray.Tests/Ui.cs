@@ -127,7 +127,7 @@ namespace AlveNix.Mellalio.Tray.Tests
         {
             _control.BeginInvoke(new Action(() =>
             {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (name == null || f.Name == name));
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (name == null || f.Name == name || f.GetType().Name == name));
                 if (form == null)
                     WhenOpen(action, name);
                 else
