@@ -631,27 +631,99 @@ namespace AlveNix.Mellalio.Core.Agent.MappedDrives
 
 namespace AlveNix.Mellalio.Core.Agent.NetworkControl
 {
-    public class DeviceSettings
-    {
-    }
-
+    /// <summary>
+    /// How one network control tool reaches a node: SNMP community and OID, or ping count.
+    /// </summary>
     public class ControlTypeSetting
     {
+        public string ControlType { get; set; }
+        public string Community { get; set; }
+        public string Oid { get; set; }
+        public int Count { get; set; }
     }
 
+    /// <summary>
+    /// The network control settings a device keeps for a node.
+    /// </summary>
+    public class DeviceSettings
+    {
+        public long NodeId { get; set; }
+        public ControlTypeSetting Setting { get; set; }
+    }
+
+    public class NetworkControlSettingsRequest
+    {
+        public long NodeId { get; set; }
+        public string ControlType { get; set; }
+
+        /// <summary>
+        /// Settings to keep; null asks for the kept ones.
+        /// </summary>
+        public DeviceSettings Save { get; set; }
+    }
+
+    /// <summary>
+    /// Runs the tool of the settings against the node; results come as network control log events.
+    /// </summary>
+    public class NetworkControlStartRequest
+    {
+        public DeviceSettings Settings { get; set; }
+    }
+
+    /// <summary>
+    /// Where a tunnel's client connects (Type: ssh, telnet or http).
+    /// </summary>
     public class ConnectUrl
     {
+        public string Type { get; set; }
+        public int Port { get; set; }
+        public string Url { get; set; }
     }
 }
 
 namespace AlveNix.Mellalio.Common.NetworkMonitoring
 {
-    public class SnmpDocumentStruct
+    public class SnmpMonitorStruct
     {
+        public string Name { get; set; }
+        public string Oid { get; set; }
+        public string Value { get; set; }
     }
 
     public class SnmpDeviceStruct
     {
+        public string Name { get; set; }
+        public string Address { get; set; }
+        public List<SnmpMonitorStruct> Monitors { get; set; } = new List<SnmpMonitorStruct>();
+    }
+
+    /// <summary>
+    /// The devices a network monitor watches and their monitors.
+    /// </summary>
+    public class SnmpDocumentStruct
+    {
+        public List<SnmpDeviceStruct> Devices { get; set; } = new List<SnmpDeviceStruct>();
+    }
+
+    public class SnmpDocumentRequest
+    {
+        /// <summary>
+        /// The document to push; null fetches the kept one.
+        /// </summary>
+        public SnmpDocumentStruct Push { get; set; }
+
+        /// <summary>
+        /// Whether the server keeps the pushed document too.
+        /// </summary>
+        public bool SaveToCsm { get; set; }
+    }
+
+    /// <summary>
+    /// Reads the monitors of one device of the document again.
+    /// </summary>
+    public class SnmpRefreshRequest
+    {
+        public string DeviceName { get; set; }
     }
 }
 

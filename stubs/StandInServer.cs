@@ -55,6 +55,10 @@ namespace AlveNix.Mellalio.Core.Agent
             Handle<CompositeFileManagementRequest>(ManageFilesTogether);
             Handle<RegistryEditRequest>(EditRegistry);
             Handle<AuditRequest>(Audit);
+            Handle<Agent.NetworkControl.NetworkControlSettingsRequest>(NetworkControlSettings);
+            Handle<Agent.NetworkControl.NetworkControlStartRequest>(StartNetworkControl);
+            Handle<Common.NetworkMonitoring.SnmpDocumentRequest>(SnmpDocument);
+            Handle<Common.NetworkMonitoring.SnmpRefreshRequest>(SnmpRefresh);
             Handle<VncSessionRequest>((device, request) => VncSessionOf(device));
             Handle<JobsRequest>(ListJobs);
             Handle<RunJobRequest>(RunJob);

@@ -9,8 +9,11 @@ using AlveNix.Mellalio.Core.Windows;
 using AlveNix.Mellalio.Tray.Core;
 using AlveNix.Mellalio.Tray.Extensions;
 using AlveNix.Mellalio.Tray.Gui.MappedDrives;
+using AlveNix.Mellalio.Tray.Gui.NetworkControl;
 using AlveNix.Mellalio.Tray.Presenters;
 using AlveNix.Mellalio.Tray.ViewModels;
+using AlveNix.Mellalio.Tray.ViewModels.NetworkControl;
+using AlveNix.Mellalio.Tray.ViewModels.NetworkMonitoring;
 using AlveNix.Mellalio.Tray.Views;
 
 namespace AlveNix.Mellalio.Tray.Gui
@@ -132,6 +135,10 @@ namespace AlveNix.Mellalio.Tray.Gui
                 view = new VncContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is FileTransferPadVM)
                 view = new FileTransferContent(deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is NetworkMonitoringPadVM)
+                view = new NetworkMonitoringContent(deviceWorkPadVM, dockPanel);
+            else if (deviceWorkPadVM is NetworkControlPadVM)
+                view = new NetworkControlContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is ServicesPadVM)
                 view = new RemoteServicesContent(deviceWorkPadVM, dockPanel);
             else if (deviceWorkPadVM is RegistryPadVM)
@@ -153,8 +160,13 @@ namespace AlveNix.Mellalio.Tray.Gui
             ActivateTool(new RemoteToolActivatedArgs(tunnelArgs.CommsType == CommsTypeEnum.Rdp ? RemoteTools.RDP : RemoteTools.VNC, true));
         }
 
+        /// <summary>
+        /// Opens network control on the node CSM names.
+        /// </summary>
         public void CsmNetworkTunnel(TunnelAgentArgs tunnelArgs)
         {
+            SelectedDevice = Presenter.Devices.FirstOrDefault(d => d.Device.Id == tunnelArgs.DeviceId);
+            ActivateTool(new RemoteToolActivatedArgs(RemoteTools.SnmpGet, true));
         }
 
         public void CsmConnectToDevice(TunnelAgentArgs tunnelArgs)
@@ -207,8 +219,13 @@ namespace AlveNix.Mellalio.Tray.Gui
             RelayRemoved(tea.DeviceSession);
         }
 
+        /// <summary>
+        /// Hands what a node's network control tool wrote to the pads of that device session.
+        /// </summary>
         public void NetworkControlLog(TaskEventArgs tea)
         {
+            foreach (var pad in Presenter.WorkSpace.Main.OfType<NetworkControlPadVM>().Where(p => p.Device.Device.DeviceSession == tea.DeviceSession).ToList())
+                pad.Log(tea);
         }
 
         /// <summary>

@@ -98,6 +98,14 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             Run(completed, new VncSessionRequest());
         }
 
+        /// <summary>
+        /// Network control and monitoring of a node: settings, start, SNMP document, refresh.
+        /// </summary>
+        public void NetworkControl(RunWorkerCompletedEventHandler completed, object request)
+        {
+            Run(completed, request);
+        }
+
         public void ScreenShot(RunWorkerCompletedEventHandler completed)
         {
             Run(completed, new ScreenShotRequest());

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using AlveNix.Mellalio.Core.Agent;
 using AlveNix.Mellalio.Tray.Core;
 using AlveNix.Mellalio.Tray.Gui;
+using AlveNix.Mellalio.Tray.ViewModels;
 using AlveNix.Mellalio.Tray.Shell;
 
 namespace AlveNix.Mellalio.Tray.Tests
@@ -74,7 +75,7 @@ namespace AlveNix.Mellalio.Tray.Tests
             {
                 Form.SelectedDevice = Form.DeviceList.Devices.Single(d => d.HostName == hostName);
                 Form.ActivateTool(tool);
-                return Form.Pads.OfType<T>().Single(p => p.DeviceWorkPadVM.Device.HostName == hostName);
+                return Form.Pads.OfType<T>().Single(p => p.DeviceWorkPadVM.Device.HostName == hostName && ((RemoteToolPadVM)p.DeviceWorkPadVM).RemoteTool == tool.RemoteTool);
             });
         }
 
