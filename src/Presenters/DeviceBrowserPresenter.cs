@@ -72,13 +72,13 @@ namespace AlveNix.Mellalio.Tray.Presenters
             }
             else if (pad is ScreenShotPadVM)
             {
-                service.ScreenShot((s, a) =>
+                service.Request((s, a) =>
                 {
                     if (a.Error != null)
                         pad.View.Error(a.Error.Message);
                     else
                         ((ScreenShotPadVM)pad).ShowScreenShot(Image.FromStream(new MemoryStream(((ScreenShotResponse)a.Result).Png)));
-                });
+                }, new ScreenShotRequest());
             }
             else if (pad is FileTransferPadVM)
             {
@@ -92,13 +92,13 @@ namespace AlveNix.Mellalio.Tray.Presenters
             }
             else if (pad is EventLogPadVM)
             {
-                service.EventLogs((s, a) =>
+                service.Request((s, a) =>
                 {
                     if (a.Error != null)
                         pad.View.Error(a.Error.Message);
                     else
                         ((EventLogPadVM)pad).ShowEventLogs((IEnumerable<EventLogInfoData>)a.Result);
-                });
+                }, new EventLogListRequest());
             }
         }
     }

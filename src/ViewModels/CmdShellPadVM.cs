@@ -33,7 +33,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels
 
         internal void CmdShellPadVM_NewCmd(object sender, CmdShellArgs e)
         {
-            new RemoteMellalioService(Device).CmdShell((s, a) =>
+            new RemoteMellalioService(Device).Request((s, a) =>
             {
                 if (a.Error == null)
                     ((ICmdShellPadView)View).CmdShellOK();
@@ -44,7 +44,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels
 
         internal void CmdShellPadVM_AutoComplete(object sender, CmdShellArgs e)
         {
-            new RemoteMellalioService(Device).CmdShell((s, a) =>
+            new RemoteMellalioService(Device).Request((s, a) =>
             {
                 if (a.Error == null)
                     ((ICmdShellPadView)View).UpdateAutoComplete((IEnumerable<string>)a.Result);

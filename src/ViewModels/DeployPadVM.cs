@@ -61,7 +61,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels
 
         private void Send(object request, System.Action<object> answered)
         {
-            new RemoteMellalioService(Device).Deploy((s, a) =>
+            new RemoteMellalioService(Device).Request((s, a) =>
             {
                 if (a.Error != null)
                     View.Error(a.Error.Message);

@@ -61,7 +61,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             var device = Device;
             device.AuditBusy = true;
             HomeView.AuditProgress(true);
-            new RemoteMellalioService(device).Audit((s, a) =>
+            new RemoteMellalioService(device).Request((s, a) =>
             {
                 device.AuditBusy = false;
                 HomeView.ProgressUICues(false);
@@ -69,21 +69,21 @@ namespace AlveNix.Mellalio.Tray.ViewModels
                     View.Error(a.Error.Message);
                 else if (Device == device)
                     HomeView.DisplayDeviceInformation(device, (IEnumerable<AuditFieldValue>)a.Result);
-            });
+            }, new AuditRequest());
         }
 
         private void ToggleFavourite()
         {
             var device = Device;
             device.FavouriteBusy = true;
-            new RemoteMellalioService(device).Favourite((s, a) =>
+            new RemoteMellalioService(device).Request((s, a) =>
             {
                 device.FavouriteBusy = false;
                 if (a.Error == null)
                     device.Favourite = (bool)a.Result;
                 else
                     HomeView.ToolResult(device.Device, false, a.Error.Message);
-            }, !device.Favourite);
+            }, new FavouriteRequest { Favourite = !device.Favourite });
         }
     }
 }

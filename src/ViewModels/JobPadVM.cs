@@ -22,7 +22,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             base.InitializeView(deviceWorkPadView);
 
             ((IJobPadView)View).RunJob += JobPadVM_RunJob;
-            new RemoteMellalioService(Device).Jobs((s, a) =>
+            new RemoteMellalioService(Device).Request((s, a) =>
             {
                 if (a.Error == null)
                     ((IJobPadView)View).ShowJobs((IEnumerable<SoftwareJobComponent>)a.Result);
@@ -33,7 +33,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels
 
         internal void JobPadVM_RunJob(object sender, RunJobArgs e)
         {
-            new RemoteMellalioService(Device).Jobs((s, a) =>
+            new RemoteMellalioService(Device).Request((s, a) =>
             {
                 ((IJobPadView)View).Response(e.ID, a.Error == null ? (string)a.Result : a.Error.Message);
             }, new RunJobRequest { Id = e.ID, Vars = e.Vars });

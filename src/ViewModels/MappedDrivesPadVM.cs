@@ -32,14 +32,14 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             base.InitializeView(deviceWorkPadView);
 
             var service = new RemoteMellalioService(Device);
-            service.MappedDrives((s, a) =>
+            service.Request((s, a) =>
             {
                 if (a.Error == null)
                     ShowLogicalDisk((IEnumerable<LogicalDisk>)a.Result);
                 else
                     View.Error(a.Error.Message);
             }, new LogicalDisksRequest());
-            service.MappedDrives((s, a) =>
+            service.Request((s, a) =>
             {
                 if (a.Error == null)
                     ShowMappedDrives((IEnumerable<NetworkDrive>)a.Result);

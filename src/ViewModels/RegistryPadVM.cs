@@ -29,7 +29,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels
 
         internal void RegistryPadVM_TreeBrowse(object sender, TreeItemRequestArgs e)
         {
-            new RemoteMellalioService(Device).RegistryTreeBrowse((s, a) =>
+            new RemoteMellalioService(Device).Request((s, a) =>
             {
                 // A failed browse reaches the view as no answer for that node.
                 ((IRegistryPadView)View).TreeBrowseResponse(a.Error == null ? (TreeItemResponse)a.Result : null, e.Node);
@@ -38,7 +38,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels
 
         internal void RegistryPadVM_Edit(object sender, RegistryEditArgs e)
         {
-            new RemoteMellalioService(Device).RegistryEdit((s, a) =>
+            new RemoteMellalioService(Device).Request((s, a) =>
             {
                 if (a.Error == null)
                     ((IRegistryPadView)View).Response(a.Result, e.State);

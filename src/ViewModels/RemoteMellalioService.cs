@@ -28,89 +28,6 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             Run(completed, request);
         }
 
-        public void EventLogs(RunWorkerCompletedEventHandler completed)
-        {
-            Run(completed, new EventLogListRequest());
-        }
-
-        /// <summary>
-        /// Lists the device's services, or changes one of them.
-        /// </summary>
-        public void Services(RunWorkerCompletedEventHandler completed, object request)
-        {
-            Run(completed, request);
-        }
-
-        public void RegistryTreeBrowse(RunWorkerCompletedEventHandler completed, TreeItemRequest request)
-        {
-            Run(completed, request);
-        }
-
-        public void RegistryEdit(RunWorkerCompletedEventHandler completed, RegistryEditRequest request)
-        {
-            Run(completed, request);
-        }
-
-        public void Audit(RunWorkerCompletedEventHandler completed)
-        {
-            Run(completed, new AuditRequest());
-        }
-
-        public void Favourite(RunWorkerCompletedEventHandler completed, bool favourite)
-        {
-            Run(completed, new FavouriteRequest { Favourite = favourite });
-        }
-
-        /// <summary>
-        /// Reads the device's processes and load, or ends processes.
-        /// </summary>
-        public void TaskManager(RunWorkerCompletedEventHandler completed, object request)
-        {
-            Run(completed, request);
-        }
-
-        /// <summary>
-        /// Sends a command line to the device's shell, or asks it to complete a name.
-        /// </summary>
-        public void CmdShell(RunWorkerCompletedEventHandler completed, object request)
-        {
-            Run(completed, request);
-        }
-
-        /// <summary>
-        /// Scans the device's network, or reads or keeps its deploy settings and jobs.
-        /// </summary>
-        public void Deploy(RunWorkerCompletedEventHandler completed, object request)
-        {
-            Run(completed, request);
-        }
-
-        /// <summary>
-        /// Lists or runs the jobs offered for the device, or wakes devices.
-        /// </summary>
-        public void Jobs(RunWorkerCompletedEventHandler completed, object request)
-        {
-            Run(completed, request);
-        }
-
-        public void VncSession(RunWorkerCompletedEventHandler completed)
-        {
-            Run(completed, new VncSessionRequest());
-        }
-
-        /// <summary>
-        /// Network control and monitoring of a node: settings, start, SNMP document, refresh.
-        /// </summary>
-        public void NetworkControl(RunWorkerCompletedEventHandler completed, object request)
-        {
-            Run(completed, request);
-        }
-
-        public void ScreenShot(RunWorkerCompletedEventHandler completed)
-        {
-            Run(completed, new ScreenShotRequest());
-        }
-
         public void FileTransferTreeBrowse(RunWorkerCompletedEventHandler completed, TreeItemRequest request)
         {
             Run(completed, request);
@@ -131,14 +48,6 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             Run(completed, request);
         }
 
-        /// <summary>
-        /// Lists the device's logical disks or mapped drives.
-        /// </summary>
-        public void MappedDrives(RunWorkerCompletedEventHandler completed, object request)
-        {
-            Run(completed, request);
-        }
-
         public void AddMappedDrive(RunWorkerCompletedEventHandler completed, CreateNetworkDriveRequest request)
         {
             Run(completed, request);
@@ -155,6 +64,14 @@ namespace AlveNix.Mellalio.Tray.ViewModels
         public bool CheckCredentials(CheckCredentialsRequest request)
         {
             return (bool)CoreLink.Request(_device.Device.Id, request);
+        }
+
+        /// <summary>
+        /// Sends any request to the device's agent.
+        /// </summary>
+        public void Request(RunWorkerCompletedEventHandler completed, object request)
+        {
+            Run(completed, request);
         }
 
         private void Run(RunWorkerCompletedEventHandler completed, object request)

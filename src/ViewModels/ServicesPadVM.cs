@@ -27,7 +27,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             ((IServicesPadView)View).ServiceStatusChanged += ServicesPadVM_ServiceStatusChanged;
             ((IServicesPadView)View).ServicePropertyChanged += ServicesPadVM_ServicePropertyChanged;
 
-            new RemoteMellalioService(Device).Services((s, a) =>
+            new RemoteMellalioService(Device).Request((s, a) =>
             {
                 if (a.Error == null)
                     ((IServicesPadView)View).DisplayServiceInformation((IEnumerable<ServiceInfoData>)a.Result);
@@ -39,7 +39,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels
         internal void ServicesPadVM_ServiceStatusChanged(object sender, ServiceStatusArgs e)
         {
             ((IServicesPadView)View).DisplayProgress(true, e.Service, e.Status);
-            new RemoteMellalioService(Device).Services((s, a) =>
+            new RemoteMellalioService(Device).Request((s, a) =>
             {
                 ((IServicesPadView)View).DisplayProgress(false, e.Service, e.Status);
                 Refresh(s, a);
@@ -48,7 +48,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels
 
         internal void ServicesPadVM_ServicePropertyChanged(object sender, ServicePropertyArgs e)
         {
-            new RemoteMellalioService(Device).Services(Refresh, new ServiceStartModeRequest { ServiceName = e.Service.ServiceName, StartMode = e.Property });
+            new RemoteMellalioService(Device).Request(Refresh, new ServiceStartModeRequest { ServiceName = e.Service.ServiceName, StartMode = e.Property });
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels
 
         internal void TaskManagerPadVM_TaskManagerResultNeeded(object sender, TaskManagerArgs e)
         {
-            new RemoteMellalioService(Device).TaskManager((s, a) =>
+            new RemoteMellalioService(Device).Request((s, a) =>
             {
                 if (a.Error != null)
                 {
@@ -43,7 +43,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels
 
         internal void TaskManagerPadVM_KillProcesses(object sender, KillProcessArgs e)
         {
-            new RemoteMellalioService(Device).TaskManager((s, a) =>
+            new RemoteMellalioService(Device).Request((s, a) =>
             {
                 if (a.Error != null)
                     View.Error(a.Error.Message);

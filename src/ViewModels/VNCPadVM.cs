@@ -49,13 +49,13 @@ namespace AlveNix.Mellalio.Tray.ViewModels
 
         internal void VNCPadVM_MirrorDriverStatus(object sender, EventArgs e)
         {
-            new RemoteMellalioService(Device).VncSession((s, a) =>
+            new RemoteMellalioService(Device).Request((s, a) =>
             {
                 if (a.Error == null)
                     ((IVNCPadView)View).SessionInformation((VncSession)a.Result);
                 else
                     View.Error(a.Error.Message);
-            });
+            }, new VncSessionRequest());
         }
     }
 }

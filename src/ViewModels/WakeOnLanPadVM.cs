@@ -32,7 +32,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels
 
         internal void WakeOnLanPadVM_OnWakeUp(object sender, WakeOnLanArgs e)
         {
-            new RemoteMellalioService(Device).Jobs((s, a) =>
+            new RemoteMellalioService(Device).Request((s, a) =>
             {
                 if (a.Error != null)
                 {

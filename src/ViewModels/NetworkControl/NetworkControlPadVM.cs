@@ -51,7 +51,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels.NetworkControl
 
         private void Send(object request, Action<object> answered)
         {
-            new RemoteMellalioService(_node).NetworkControl((s, a) =>
+            new RemoteMellalioService(_node).Request((s, a) =>
             {
                 if (a.Error != null)
                 {

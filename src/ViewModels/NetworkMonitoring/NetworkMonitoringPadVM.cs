@@ -91,7 +91,7 @@ namespace AlveNix.Mellalio.Tray.ViewModels.NetworkMonitoring
 
         public void RefreshDevice(SnmpDeviceStruct device)
         {
-            new RemoteMellalioService(Device).NetworkControl((s, a) =>
+            new RemoteMellalioService(Device).Request((s, a) =>
             {
                 if (a.Error != null)
                     View.Error(a.Error.Message);

@@ -17,12 +17,12 @@ namespace AlveNix.Mellalio.Tray.ViewModels.NetworkMonitoring
 
         public void FetchJsonDocument(RunWorkerCompletedEventHandler completed)
         {
-            _service.NetworkControl(completed, new SnmpDocumentRequest());
+            _service.Request(completed, new SnmpDocumentRequest());
         }
 
         public void PushJsonDocument(RunWorkerCompletedEventHandler completed, SnmpDocumentStruct document, bool saveToCSM)
         {
-            _service.NetworkControl(completed, new SnmpDocumentRequest { Push = document, SaveToCsm = saveToCSM });
+            _service.Request(completed, new SnmpDocumentRequest { Push = document, SaveToCsm = saveToCSM });
         }
     }
 }
