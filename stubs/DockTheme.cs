@@ -83,6 +83,8 @@ namespace AlveNix.Mellalio.Core.Windows
 
             protected override void EnsureTabVisible(IDockContent content) { }
 
+            protected override void OnRefreshChanges() { Invalidate(); }
+
             protected override Rectangle GetTabBounds(Tab tab)
             {
                 var x = 0;
