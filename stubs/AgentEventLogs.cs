@@ -38,7 +38,7 @@ namespace AlveNix.Mellalio.Core.Agent
 
         private object ListEventLogs(Device device, EventLogListRequest request)
         {
-            return EventLogsOf(device).Select(l => new EventLogInfoData { LogName = l.Key, Entries = l.Value.Count }).ToList();
+            return EventLogsOf(device).Select(l => new EventLogInfoData { LogName = l.Key }).ToList();
         }
 
         private object ReadEventLog(Device device, EventLogRequest request)

@@ -52,7 +52,6 @@ namespace AlveNix.Mellalio.Core.Tray
 
     public class ClientLoginSession
     {
-        public string UserName { get; set; }
     }
 
     /// <summary>
@@ -128,7 +127,6 @@ namespace AlveNix.Mellalio.Core.Agent
     {
         public string DeviceSession { get; set; }
         public long DeviceId { get; set; }
-        public string HostName { get; set; }
         public CommsTypeEnum CommsType { get; set; }
     }
 
@@ -763,7 +761,6 @@ namespace WindowsAgent
     public class EventLogInfoData
     {
         public string LogName { get; set; }
-        public int Entries { get; set; }
     }
 
     public class EventLogEntryData

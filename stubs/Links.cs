@@ -163,7 +163,7 @@ namespace AlveNix.Mellalio.Core.Agent
         /// <summary>
         /// Bytes a transfer moves a second, so that a person can follow and cancel it.
         /// </summary>
-        public int BytesPerSecond { get; set; } = 1 << 20;
+        private const int BytesPerSecond = 1 << 20;
 
         private void Copy(FileTransferStatus status)
         {

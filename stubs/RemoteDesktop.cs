@@ -61,7 +61,6 @@ namespace MSTSCLib
 
         public event EventHandler OnConnected;
         public event EventHandler OnLoginComplete;
-        public event EventHandler<int> OnLogonError;
         public event EventHandler<int> OnDisconnected;
 
         /// <summary>

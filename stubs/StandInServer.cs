@@ -220,7 +220,7 @@ namespace AlveNix.Mellalio.Core.Agent
 
         private static TunnelAgentArgs Tunnel(Device device, Communications.CommsTypeEnum commsType)
         {
-            return new TunnelAgentArgs { DeviceId = device.Id, DeviceSession = device.DeviceSession, HostName = device.HostName, CommsType = commsType };
+            return new TunnelAgentArgs { DeviceId = device.Id, DeviceSession = device.DeviceSession, CommsType = commsType };
         }
 
         internal void RaiseCmdShell(CmdShellData data)

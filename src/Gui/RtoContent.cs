@@ -101,7 +101,6 @@ namespace AlveNix.Mellalio.Tray.Gui
             {
                 _protocol.Connected -= protocol_Connected;
                 _protocol.LoginComplete -= protocol_LoginComplete;
-                _protocol.LogonError -= protocol_LogonError;
                 _protocol.Disconnected -= protocol_Disconnected;
                 Controls.Remove(_protocol.Control);
             }
@@ -109,7 +108,6 @@ namespace AlveNix.Mellalio.Tray.Gui
             if (protocol == null) return;
             protocol.Connected += protocol_Connected;
             protocol.LoginComplete += protocol_LoginComplete;
-            protocol.LogonError += protocol_LogonError;
             protocol.Disconnected += protocol_Disconnected;
             protocol.Control.Dock = DockStyle.Fill;
             Controls.Add(protocol.Control);
@@ -141,11 +139,6 @@ namespace AlveNix.Mellalio.Tray.Gui
         private void protocol_LoginComplete(object sender, EventArgs e)
         {
             LoginComplete();
-        }
-
-        private void protocol_LogonError(object sender, EventArgs e)
-        {
-            LogonError();
         }
 
         /// <summary>

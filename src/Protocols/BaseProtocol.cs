@@ -19,7 +19,6 @@ namespace AlveNix.Mellalio.Tray.Protocols
     {
         public event EventHandler Connected;
         public event EventHandler LoginComplete;
-        public event EventHandler LogonError;
         public event EventHandler<EventArgs> Disconnected;
 
         /// <summary>
@@ -50,11 +49,6 @@ namespace AlveNix.Mellalio.Tray.Protocols
         protected void OnLoginComplete()
         {
             LoginComplete?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected void OnLogonError()
-        {
-            LogonError?.Invoke(this, EventArgs.Empty);
         }
 
         protected void OnDisconnected(EventArgs e)

@@ -20,7 +20,6 @@ namespace AlveNix.Mellalio.Tray.Protocols
         {
             _client.OnConnected += (s, e) => OnConnected();
             _client.OnLoginComplete += (s, e) => OnLoginComplete();
-            _client.OnLogonError += (s, e) => OnLogonError();
             _client.OnDisconnected += (s, reason) => OnDisconnected(new RtoDisconnectedEventArgs(reason, 0, reason == 2055 ? "Login failed" : "Disconnected (" + reason + ")"));
         }
 
