@@ -48,9 +48,13 @@ namespace AlveNix.Mellalio.Core.Agent
         {
             lock (_deploySettings)
             {
-                if (request.Save != null)
-                    _deploySettings[device.Id] = new DeploySettings(request.Save.AutomaticDeploy, request.Save.NetworkScanHours, request.Save.UserName, request.Save.Password, !string.IsNullOrEmpty(request.Save.Password), false);
                 DeploySettings settings;
+                if (request.Save != null)
+                {
+                    // With no new password typed, the stored one stays.
+                    var password = !request.Save.HasPassword && _deploySettings.TryGetValue(device.Id, out settings) ? settings.Password : request.Save.Password;
+                    _deploySettings[device.Id] = new DeploySettings(request.Save.AutomaticDeploy, request.Save.NetworkScanHours, request.Save.UserName, password, !string.IsNullOrEmpty(password), false);
+                }
                 return _deploySettings.TryGetValue(device.Id, out settings) ? settings : new DeploySettings(false, 1, string.Empty, string.Empty, false, false);
             }
         }

@@ -1,6 +1,6 @@
 // Stand-in agent: reports this machine's drives as logical disks, and keeps each device's mapped
-// drives per user (seeded from data/mappeddrives.txt), changed only by requests; a letter already
-// in use or a wrong password is refused.
+// drives per user (seeded from data/mappeddrives.txt; Windows names a mapped drive by its letter),
+// changed only by requests; a letter already in use or a wrong password is refused.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -22,7 +22,7 @@ namespace AlveNix.Mellalio.Core.Agent
             List<NetworkDrive> drives;
             if (!_drives.TryGetValue(device.Id, out drives))
             {
-                drives = DriveData("drive").Select(f => new NetworkDrive { Username = f[1], DriveLetter = f[2], Name = f[3], RemoteHost = f[4] }).ToList();
+                drives = DriveData("drive").Select(f => new NetworkDrive { Username = f[1], DriveLetter = f[2], Name = f[2], RemoteHost = f[3] }).ToList();
                 _drives[device.Id] = drives;
             }
             return drives;

@@ -56,7 +56,8 @@ namespace AlveNix.Mellalio.Core.Agent
         {
             var setting = request.Settings.Setting;
             var node = FindDevice(request.Settings.NodeId);
-            Action<string> log = message => RaiseNetworkControlLog(new TaskEventArgs { DeviceSession = device.DeviceSession, Message = message });
+            Action<string, bool> write = (message, finished) => RaiseNetworkControlLog(new TaskEventArgs { DeviceSession = device.DeviceSession, Message = message, ControlType = setting.ControlType, Finished = finished });
+            Action<string> log = message => write(message, false);
             new Thread(() =>
             {
                 if (setting.ControlType == "Ping")
@@ -81,7 +82,7 @@ namespace AlveNix.Mellalio.Core.Agent
                         foreach (var oid in oids)
                             log(oid + " = " + (SnmpGet(node.Id, oid) ?? "No such object"));
                 }
-                log(setting.ControlType + " on " + node.HostName + " finished.");
+                write(setting.ControlType + " on " + node.HostName + " finished.", true);
             }) { IsBackground = true }.Start();
             return true;
         }

@@ -32,8 +32,23 @@ namespace AlveNix.Mellalio.Core.Agent
                 CpuPercent = percent,
                 MemoryTotal = memory("MemTotal:"),
                 MemoryUsed = memory("MemTotal:") - memory("MemAvailable:"),
-                Processes = Process.GetProcesses().Select(p => new ProcessData { Id = p.Id, Name = p.ProcessName, Memory = p.WorkingSet64 }).OrderBy(p => p.Name).ToList()
+                Processes = Process.GetProcesses().Select(ProcessDataOf).Where(p => p != null).OrderBy(p => p.Name).ToList()
             };
+        }
+
+        /// <summary>
+        /// Null for a process that exits while it is read: it is left out of the list.
+        /// </summary>
+        private static ProcessData ProcessDataOf(Process process)
+        {
+            try
+            {
+                return new ProcessData { Id = process.Id, Name = process.ProcessName, Memory = process.WorkingSet64 };
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
         }
 
         private object KillProcesses(Device device, KillProcessRequest request)

@@ -128,12 +128,23 @@ namespace AlveNix.Mellalio.Core.Agent
         public string DeviceSession { get; set; }
         public long DeviceId { get; set; }
         public CommsTypeEnum CommsType { get; set; }
+
+        /// <summary>
+        /// For a network tunnel: the relay link opened for the node.
+        /// </summary>
+        public Agent.NetworkControl.ConnectUrl ConnectUrl { get; set; }
     }
 
     public class TaskEventArgs : EventArgs
     {
         public string DeviceSession { get; set; }
         public string Message { get; set; }
+
+        /// <summary>
+        /// The network control tool that wrote the line, and whether its run ended with it.
+        /// </summary>
+        public string ControlType { get; set; }
+        public bool Finished { get; set; }
     }
 
     public class ChangeRelayResponse

@@ -211,7 +211,7 @@ namespace AlveNix.Mellalio.Core.Agent
                 case "policy": GuiPolicyChanged?.Invoke(new GuiPolicy { OnDemand = words.Length > 1 && words[1] == "ondemand" }); break;
                 case "rto": CsmRto?.Invoke(Tunnel(device, words.Length > 2 && words[2] == "rdp" ? Communications.CommsTypeEnum.Rdp : Communications.CommsTypeEnum.VNC)); break;
                 case "connect": CsmConnectToDevice?.Invoke(Tunnel(device, Communications.CommsTypeEnum.Rdp)); DirectOk?.Invoke(device.DeviceSession, true); break;
-                case "tunnel": CsmNetworkTunnel?.Invoke(Tunnel(device, Communications.CommsTypeEnum.Custom)); break;
+                case "tunnel": CsmNetworkTunnel?.Invoke(NetworkTunnel(device, words.Length > 2 ? words[2] : "ssh")); break;
                 case "support": SupportRequestReceived?.Invoke(device.DeviceKey.ToString()); break;
                 case "relayremoved": RelayManage.Remove(device.DeviceSession); RelayRemoved?.Invoke(device.DeviceSession); break;
                 default: throw new ArgumentException("Unknown command: " + words[0]);
@@ -221,6 +221,19 @@ namespace AlveNix.Mellalio.Core.Agent
         private static TunnelAgentArgs Tunnel(Device device, Communications.CommsTypeEnum commsType)
         {
             return new TunnelAgentArgs { DeviceId = device.Id, DeviceSession = device.DeviceSession, CommsType = commsType };
+        }
+
+        /// <summary>
+        /// A network tunnel to the node (ssh, telnet or http) through a relay link opened for it.
+        /// </summary>
+        private TunnelAgentArgs NetworkTunnel(Device node, string type)
+        {
+            var commsType = type == "ssh" ? Communications.CommsTypeEnum.Ssh : type == "http" ? Communications.CommsTypeEnum.Http : Communications.CommsTypeEnum.Custom;
+            var link = RelayManage.AddListeningRelayLink(commsType, node.Id, type == "ssh" ? 22 : type == "http" ? 80 : 23, "127.0.0.1", "");
+            if (!link.Successful) throw new InvalidOperationException(link.Message);
+            var args = Tunnel(node, commsType);
+            args.ConnectUrl = new NetworkControl.ConnectUrl { Type = type, Port = link.ListenPort, Url = type + "://127.0.0.1:" + link.ListenPort + "/" };
+            return args;
         }
 
         internal void RaiseCmdShell(CmdShellData data)

@@ -53,10 +53,14 @@ namespace AlveNix.Mellalio.Tray.Gui
             Show(_dockPanel, DockState.Document);
         }
 
+        /// <summary>
+        /// Shows the error over the pad's foot; null takes it away.
+        /// </summary>
         public virtual void Error(string message)
         {
             lblError.Text = message;
-            lblError.Visible = true;
+            lblError.Visible = message != null;
+            lblError.BringToFront();
         }
 
         public void SetActivated()

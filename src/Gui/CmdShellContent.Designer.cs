@@ -34,7 +34,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             // 
             // txtCommand
             // 
-            this.txtCommand.AcceptsTab = true;
+            this.txtCommand.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == System.Windows.Forms.Keys.Tab;
             this.txtCommand.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.txtCommand.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9F);
             this.txtCommand.Name = "txtCommand";

@@ -65,6 +65,15 @@ namespace AlveNix.Mellalio.Tray.Gui
             }
         }
 
+        /// <summary>
+        /// A command that failed leaves its line to be sent again.
+        /// </summary>
+        public override void Error(string message)
+        {
+            base.Error(message);
+            txtCommand.Enabled = true;
+        }
+
         public void Send(string command)
         {
             txtCommand.Enabled = false;

@@ -161,12 +161,17 @@ namespace AlveNix.Mellalio.Tray.Gui
         }
 
         /// <summary>
-        /// Opens network control on the node CSM names.
+        /// Opens network control on the node CSM names, and the tunnel's client on its link.
         /// </summary>
         public void CsmNetworkTunnel(TunnelAgentArgs tunnelArgs)
         {
             SelectedDevice = Presenter.Devices.FirstOrDefault(d => d.Device.Id == tunnelArgs.DeviceId);
-            ActivateTool(new RemoteToolActivatedArgs(RemoteTools.SnmpGet, true));
+            var args = new RemoteToolActivatedArgs(RemoteTools.SnmpGet, true);
+            ActivateTool(args);
+            var pad = Pads.OfType<NetworkControlContent>().FirstOrDefault(p => p.DeviceWorkPadVM.Device == SelectedDevice && ((RemoteToolPadVM)p.DeviceWorkPadVM).RemoteTool == args.RemoteTool);
+            if (pad == null) return;
+            pad.ConnectUrl = tunnelArgs.ConnectUrl;
+            pad.StartTunnel(args.IsFromCsm);
         }
 
         public void CsmConnectToDevice(TunnelAgentArgs tunnelArgs)
@@ -220,11 +225,11 @@ namespace AlveNix.Mellalio.Tray.Gui
         }
 
         /// <summary>
-        /// Hands what a node's network control tool wrote to the pads of that device session.
+        /// Hands what a node's network control tool wrote to that tool's pad on the node.
         /// </summary>
         public void NetworkControlLog(TaskEventArgs tea)
         {
-            foreach (var pad in Presenter.WorkSpace.Main.OfType<NetworkControlPadVM>().Where(p => p.Device.Device.DeviceSession == tea.DeviceSession).ToList())
+            foreach (var pad in Presenter.WorkSpace.Main.OfType<NetworkControlPadVM>().Where(p => p.Device.Device.DeviceSession == tea.DeviceSession && p.RemoteTool.ToString() == tea.ControlType).ToList())
                 pad.Log(tea);
         }
 

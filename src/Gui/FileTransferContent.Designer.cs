@@ -62,6 +62,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             this.splitFiles.Panel1.Controls.Add(this.btnLocalUp);
             this.splitFiles.Panel2.Controls.Add(this.lvRemote);
             this.splitFiles.Panel2.Controls.Add(this.tvRemote);
+            this.splitFiles.Size = new System.Drawing.Size(800, 300);
             this.splitFiles.SplitterDistance = 320;
             // 
             // txtLocal

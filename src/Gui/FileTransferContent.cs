@@ -106,6 +106,8 @@ namespace AlveNix.Mellalio.Tray.Gui
 
         /// <summary>
         /// Downloads the items of a device folder into a folder here; sub-folders go the same way.
+        /// The device checks upload names in the folder it listed last, so the pad's own folder is
+        /// listed again after a sub-folder's listing, as after each file operation.
         /// </summary>
         public void CopyToMyDevice(string toPath, IEnumerable<FileSystemItem> items)
         {
@@ -119,6 +121,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             }
             if (files.Count > 0)
                 AddFiles?.Invoke(this, new FileTransferFilesArgs(files));
+            BrowseRemote(tvRemote.SelectedNode);
         }
 
         /// <summary>

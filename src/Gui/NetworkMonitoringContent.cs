@@ -16,6 +16,7 @@ namespace AlveNix.Mellalio.Tray.Gui
     internal partial class NetworkMonitoringContent : BaseContent, INetworkMonitoringPadView
     {
         private SnmpDocumentStruct _document;
+        private SnmpDeviceStruct _autoRefreshed;
 
         public NetworkMonitoringContent(DeviceWorkPadVM deviceWorkPadVM, DockPanel dockPanel)
             : base(deviceWorkPadVM, dockPanel)
@@ -117,14 +118,16 @@ namespace AlveNix.Mellalio.Tray.Gui
             if (device != null) PadVM.RefreshDevice(device);
         }
 
+        /// <summary>
+        /// Auto refresh runs for the device selected when it was ticked, and stops for that one.
+        /// </summary>
         private void chkAutoRefresh_CheckedChanged(object sender, EventArgs e)
         {
-            var device = SelectedDevice();
-            if (device == null) return;
-            if (chkAutoRefresh.Checked)
-                PadVM.MonitorAutoRefreshStart(device);
-            else
-                PadVM.MonitorAutoRefreshStop(device);
+            if (_autoRefreshed != null)
+                PadVM.MonitorAutoRefreshStop(_autoRefreshed);
+            _autoRefreshed = chkAutoRefresh.Checked ? SelectedDevice() : null;
+            if (_autoRefreshed != null)
+                PadVM.MonitorAutoRefreshStart(_autoRefreshed);
         }
     }
 }

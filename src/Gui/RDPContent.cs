@@ -67,7 +67,13 @@ namespace AlveNix.Mellalio.Tray.Gui
             var bindingConnected = new Binding("Enabled", deviceWorkPadVm?.Device, "Connected", true);
             bindingConnected.DataSourceNullValue = false;
             bindingConnected.NullValue = false;
+            bindingConnected.DataSourceUpdateMode = DataSourceUpdateMode.Never;
             btnLogon.DataBindings.Add(bindingConnected);
+            // As on the summary: Mono's binding follows no PropertyChanged, so Enabled is set again
+            // on each change of the device.
+            PropertyChangedEventHandler followConnected = (s, e) => btnLogon.Enabled = deviceWorkPadVm.Device.Connected;
+            deviceWorkPadVm.Device.PropertyChanged += followConnected;
+            Disposed += (s, e) => deviceWorkPadVm.Device.PropertyChanged -= followConnected;
 
             
 
@@ -333,6 +339,8 @@ namespace AlveNix.Mellalio.Tray.Gui
                 lblConnection.Text = string.Empty;
             }
             mainPanel.Enabled = true;
+            // The next session's logon completes afresh.
+            LoginCompleteHappened = false;
         }
 
         #endregion

@@ -70,6 +70,9 @@ namespace AlveNix.Mellalio.Tray.Gui
             pictureStarGrey.DataBindings.Add("Visible", homePadVMBindingSource, "Device.NotFavourite");
             spinningProgressFavourite.DataBindings.Add("Enabled", homePadVMBindingSource, "Device.FavouriteBusy");
             spinningProgressFavourite.DataBindings.Add("Visible", homePadVMBindingSource, "Device.FavouriteBusy");
+            // Mono's bindings follow no PropertyChanged and build the Device sub-list only once,
+            // before a device is selected, so the bound controls are set again on each change.
+            deviceWorkPad.PropertyChanged += (s, e) => ShowBoundState();
 
             lblDescriptionVal.Font = new Font(LookAndFeel.UIFont, FontStyle.Bold);
             // Centres the label vertically in the 24-pixel header line for the bold font. Example:
@@ -125,6 +128,21 @@ namespace AlveNix.Mellalio.Tray.Gui
         {
             if (FavouriteToggled != null)
                 FavouriteToggled(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Sets the bound controls from the view model, as the bindings above do on .NET.
+        /// </summary>
+        private void ShowBoundState()
+        {
+            var device = HomePadVM.Device;
+            pnlStars.Visible = btnRefreshAudit.Visible = device != null;
+            if (device == null) return;
+            spinningProgressBig.Enabled = spinningProgressBig.Visible = device.AuditBusy;
+            btnRefreshAudit.Enabled = device.NotAuditBusy;
+            pictureStar.Visible = device.Favourite;
+            pictureStarGrey.Visible = device.NotFavourite;
+            spinningProgressFavourite.Enabled = spinningProgressFavourite.Visible = device.FavouriteBusy;
         }
 
         /// <summary>
@@ -538,7 +556,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             this.lblDescriptionVal.Location = new System.Drawing.Point(120, 5);
             this.lblDescriptionVal.Margin = new System.Windows.Forms.Padding(3);
             this.lblDescriptionVal.Name = "lblDescriptionVal";
-            this.lblDescriptionVal.Size = new System.Drawing.Size(100, 14);
+            this.lblDescriptionVal.Size = new System.Drawing.Size(100, 20);
             this.lblDescriptionVal.TabIndex = 20;
             // 
             // pnlLine
@@ -631,7 +649,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             this.lblMellalioVersionVal.Location = new System.Drawing.Point(296, 5);
             this.lblMellalioVersionVal.Margin = new System.Windows.Forms.Padding(3);
             this.lblMellalioVersionVal.Name = "lblMellalioVersionVal";
-            this.lblMellalioVersionVal.Size = new System.Drawing.Size(150, 14);
+            this.lblMellalioVersionVal.Size = new System.Drawing.Size(150, 20);
             this.lblMellalioVersionVal.TabIndex = 50;
             // 
             // homePadVMBindingSource

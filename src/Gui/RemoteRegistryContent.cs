@@ -583,8 +583,11 @@ namespace AlveNix.Mellalio.Tray.Gui
                             newNode.SelectedImageIndex = imageList.Images.IndexOfKey("folder.png");
                             newNode.ImageIndex = imageList.Images.IndexOfKey("folder.png");
                             // Selecting the new node raises AfterSelect, which loads its (empty)
-                            // value list and enables the add commands.
+                            // value list and enables the add commands. Mono expands the parent on
+                            // the way, and that is no user expand to reload its children for.
+                            tvTreeBrowser.BeforeExpand -= tvTreeBrowser_BeforeExpand;
                             tvTreeBrowser.SelectedNode = newNode;
+                            tvTreeBrowser.BeforeExpand += tvTreeBrowser_BeforeExpand;
                         }
 
                         if (state is ValueAddState)

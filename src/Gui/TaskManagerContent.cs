@@ -43,6 +43,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             var formatter = new ByteFormatter();
             lblLoad.Text = string.Format(formatter, "CPU {0:0}%   Memory {1:K} of {2:K}", taskManagerResponse.CpuPercent, taskManagerResponse.MemoryUsed, taskManagerResponse.MemoryTotal);
             var selected = lvProcesses.SelectedItems.Cast<ListViewItem>().Select(i => (int)i.Tag).ToList();
+            var top = lvProcesses.TopItem == null ? (int?)null : (int)lvProcesses.TopItem.Tag;
             lvProcesses.BeginUpdate();
             lvProcesses.Items.Clear();
             foreach (var process in taskManagerResponse.Processes)
@@ -51,6 +52,9 @@ namespace AlveNix.Mellalio.Tray.Gui
                 item.Selected = selected.Contains(process.Id);
             }
             lvProcesses.EndUpdate();
+            // The list stays where it was scrolled to.
+            var topItem = lvProcesses.Items.Cast<ListViewItem>().FirstOrDefault(i => (int)i.Tag == top);
+            if (topItem != null) lvProcesses.TopItem = topItem;
             if (initRequest)
                 timerRefresh.Start();
         }

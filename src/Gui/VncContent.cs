@@ -375,6 +375,15 @@ namespace AlveNix.Mellalio.Tray.Gui
         /// Builds a VNC protocol on the relay listen port from the response. The view-only box is
         /// set after Show, so its CheckedChanged handler applies the value to the new protocol.
         /// </summary>
+        /// <summary>
+        /// An error before any session leaves the toolbar nothing to work on, so it is disabled.
+        /// </summary>
+        public override void Error(string message)
+        {
+            base.Error(message);
+            pnlVncToolbar.Enabled = Protocol != null;
+        }
+
         public void VNCResult(ChangeRelayResponse response, bool viewOnly)
         {
             var vncProtocol = ProtocolFactory.Instance(Mellalio.Core.Communications.CommsTypeEnum.VNC, response.ListenPort);

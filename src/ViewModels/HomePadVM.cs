@@ -39,18 +39,29 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             HomeView.SetCloseSensitivity(false);
         }
 
+        /// <summary>
+        /// A change of the device's own properties is told as a change of Device as well.
+        /// </summary>
         public override void SetActiveDevice(DeviceVM deviceVM)
         {
+            if (Device != null) Device.PropertyChanged -= Device_PropertyChanged;
             base.SetActiveDevice(deviceVM);
+            if (Device != null) Device.PropertyChanged += Device_PropertyChanged;
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Device"));
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("DeviceNotNull"));
 
             if (View == null || deviceVM == null) return;
+            View.Error(null);
 
             if (deviceVM.Device.DeviceType == DeviceType.NetworkNode)
                 HomeView.DisplayNetworkDeviceInformation(deviceVM);
             else
                 Audit();
+        }
+
+        private void Device_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Device"));
         }
 
         /// <summary>

@@ -41,7 +41,6 @@ namespace AlveNix.Mellalio.Tray.Tests
                 {
                     dialog.cmbLetter.SelectedItem = letter;
                     dialog.txtPath.Text = path;
-                    dialog.txtName.Text = "Projects";
                     dialog.txtPassword.Text = password;
                     dialog.btnOK.PerformClick();
                 });

@@ -6,7 +6,6 @@ namespace AlveNix.Mellalio.Tray.Gui.MappedDrives
         private System.Windows.Forms.TableLayoutPanel tableFields;
         internal System.Windows.Forms.ComboBox cmbLetter;
         internal System.Windows.Forms.TextBox txtPath;
-        internal System.Windows.Forms.TextBox txtName;
         internal System.Windows.Forms.TextBox txtPassword;
         internal System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
@@ -32,7 +31,6 @@ namespace AlveNix.Mellalio.Tray.Gui.MappedDrives
             this.tableFields = new System.Windows.Forms.TableLayoutPanel();
             this.cmbLetter = new System.Windows.Forms.ComboBox { Name = "cmbLetter", DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList };
             this.txtPath = new System.Windows.Forms.TextBox { Name = "txtPath" };
-            this.txtName = new System.Windows.Forms.TextBox { Name = "txtName" };
             this.txtPassword = new System.Windows.Forms.TextBox { Name = "txtPassword", UseSystemPasswordChar = true };
             this.btnOK = new System.Windows.Forms.Button { Name = "btnOK", Text = "OK", DialogResult = System.Windows.Forms.DialogResult.OK, Location = new System.Drawing.Point(176, 140) };
             this.btnCancel = new System.Windows.Forms.Button { Name = "btnCancel", Text = "Cancel", DialogResult = System.Windows.Forms.DialogResult.Cancel, Location = new System.Drawing.Point(257, 140) };
@@ -43,12 +41,11 @@ namespace AlveNix.Mellalio.Tray.Gui.MappedDrives
             this.tableFields.ColumnCount = 2;
             this.tableFields.Location = new System.Drawing.Point(8, 8);
             this.tableFields.Name = "tableFields";
-            this.tableFields.RowCount = 4;
+            this.tableFields.RowCount = 3;
             this.tableFields.Size = new System.Drawing.Size(330, 124);
             AddField("Drive letter:", this.cmbLetter, 0);
             AddField("Folder:", this.txtPath, 1);
-            AddField("Name:", this.txtName, 2);
-            AddField("Password:", this.txtPassword, 3);
+            AddField("Password:", this.txtPassword, 2);
             // 
             // NewMappedDrive
             // 

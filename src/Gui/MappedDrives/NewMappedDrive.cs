@@ -7,7 +7,8 @@ using AlveNix.Mellalio.Tray.Interfaces;
 namespace AlveNix.Mellalio.Tray.Gui.MappedDrives
 {
     /// <summary>
-    /// Asks for a new mapped drive of one user: letter, share, name and the share's password.
+    /// Asks for a new mapped drive of one user: letter, share and the share's password. Windows
+    /// names a mapped drive by its letter.
     /// </summary>
     internal partial class NewMappedDrive : Form, IUserActivityNotifier
     {
@@ -31,7 +32,7 @@ namespace AlveNix.Mellalio.Tray.Gui.MappedDrives
             {
                 return new CreateNetworkDriveRequest
                 {
-                    Drive = new NetworkDrive { Username = _username, DriveLetter = (string)cmbLetter.SelectedItem, Name = txtName.Text, RemoteHost = txtPath.Text },
+                    Drive = new NetworkDrive { Username = _username, DriveLetter = (string)cmbLetter.SelectedItem, Name = (string)cmbLetter.SelectedItem, RemoteHost = txtPath.Text },
                     Password = txtPassword.Text
                 };
             }

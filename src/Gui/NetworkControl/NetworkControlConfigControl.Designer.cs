@@ -7,6 +7,7 @@ namespace AlveNix.Mellalio.Tray.Gui.NetworkControl
         internal System.Windows.Forms.TextBox txtCommunity;
         internal System.Windows.Forms.TextBox txtOid;
         internal System.Windows.Forms.NumericUpDown numCount;
+        internal System.Windows.Forms.CheckBox chkAutoOpenClient;
 
         protected override void Dispose(bool disposing)
         {
@@ -30,6 +31,7 @@ namespace AlveNix.Mellalio.Tray.Gui.NetworkControl
             this.txtCommunity = new System.Windows.Forms.TextBox { Name = "txtCommunity" };
             this.txtOid = new System.Windows.Forms.TextBox { Name = "txtOid" };
             this.numCount = new System.Windows.Forms.NumericUpDown { Name = "numCount", Minimum = 1, Maximum = 10 };
+            this.chkAutoOpenClient = new System.Windows.Forms.CheckBox { Name = "chkAutoOpenClient", Text = "Open a tunnel's client when it is up" };
             this.SuspendLayout();
             // 
             // tableFields
@@ -37,16 +39,17 @@ namespace AlveNix.Mellalio.Tray.Gui.NetworkControl
             this.tableFields.ColumnCount = 2;
             this.tableFields.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableFields.Name = "tableFields";
-            this.tableFields.RowCount = 3;
+            this.tableFields.RowCount = 4;
             AddField("Community:", this.txtCommunity, 0);
             AddField("OID:", this.txtOid, 1);
             AddField("Count:", this.numCount, 2);
+            AddField("Client:", this.chkAutoOpenClient, 3);
             // 
             // NetworkControlConfigControl
             // 
             this.Controls.Add(this.tableFields);
             this.Name = "NetworkControlConfigControl";
-            this.Size = new System.Drawing.Size(360, 96);
+            this.Size = new System.Drawing.Size(360, 128);
             this.ResumeLayout(false);
         }
     }

@@ -20,7 +20,7 @@ namespace AlveNix.Mellalio.Tray.Gui.NetworkControl
 
         public bool AutoOpenClient
         {
-            get { return false; }
+            get { return chkAutoOpenClient.Checked; }
         }
 
         public void ShowSettings(DeviceSettings s)
@@ -62,6 +62,7 @@ namespace AlveNix.Mellalio.Tray.Gui.NetworkControl
                     NetworkControlUtility.LaunchTelnetTunnelClient(connectUrl.Port, log);
                 else
                     NetworkControlUtility.LaunchHTTPProxyTunnelClient(connectUrl.Url);
+                log("The " + connectUrl.Type + " client is open.");
             }
             catch (Exception ex)
             {

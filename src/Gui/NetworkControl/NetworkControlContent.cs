@@ -54,7 +54,9 @@ namespace AlveNix.Mellalio.Tray.Gui.NetworkControl
 
         public void StartTunnel(bool forceOpenClient = false)
         {
-            if (ConnectUrl != null && (forceOpenClient || configControl.AutoOpenClient))
+            if (ConnectUrl == null) return;
+            LogEvent("Tunnel: " + ConnectUrl.Url);
+            if (forceOpenClient || configControl.AutoOpenClient)
                 configControl.RunTunnelClient(ConnectUrl, LogEvent);
         }
 

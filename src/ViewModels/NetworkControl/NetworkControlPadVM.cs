@@ -42,11 +42,13 @@ namespace AlveNix.Mellalio.Tray.ViewModels.NetworkControl
         }
 
         /// <summary>
-        /// A line the node's tool wrote, sent by the server.
+        /// A line the node's tool wrote, sent by the server; the last line of a run stops it.
         /// </summary>
         public void Log(TaskEventArgs args)
         {
             ControlView.LogEvent(args.Message);
+            if (args.Finished)
+                ControlView.UpdateStatus(false);
         }
 
         private void Send(object request, Action<object> answered)
