@@ -29,7 +29,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             Text = "File transfer - " + deviceWorkPadVM.Device.HostName;
             Description = Text;
             var padVM = (FileTransferPadVM)deviceWorkPadVM;
-            padVM.ProcessResponceCallback += (s, e) => BrowseRemote(tvRemote.SelectedNode ?? tvRemote.Nodes.Cast<TreeNode>().FirstOrDefault());
+            padVM.ProcessResponceCallback += (s, e) => BrowseRemote(ShownNode);
             padVM.ProcessExceptionCallback += (s, e) => Error(e.Responce.ExceptionMessage ?? e.Responce.Status.ToString());
             ShowLocal(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile));
         }
@@ -53,6 +53,14 @@ namespace AlveNix.Mellalio.Tray.Gui
         public string RemoteFolder
         {
             get { return tvRemote.SelectedNode == null ? "/" : (string)tvRemote.SelectedNode.Tag; }
+        }
+
+        /// <summary>
+        /// The node of the device folder shown on the right.
+        /// </summary>
+        private TreeNode ShownNode
+        {
+            get { return tvRemote.SelectedNode ?? tvRemote.Nodes.Cast<TreeNode>().FirstOrDefault(); }
         }
 
         public void ShowLocal(string folder)
@@ -121,7 +129,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             }
             if (files.Count > 0)
                 AddFiles?.Invoke(this, new FileTransferFilesArgs(files));
-            BrowseRemote(tvRemote.SelectedNode);
+            BrowseRemote(ShownNode);
         }
 
         /// <summary>

@@ -103,6 +103,8 @@ namespace AlveNix.Mellalio.Tray.Gui
             // label texts it sets are also shown in capitals.
             AEMUIHelper.SetAEMDeviceSummaryTitleLabels(lblDescription, lblDescriptionVal, lblMellalioVersion, lblMellalioVersionVal);
             lblDescription.Text = lblDescription.Text.ToUpper();
+            // The value starts after its caption, however wide the font draws that.
+            lblDescriptionVal.Left = Math.Max(lblDescriptionVal.Left, lblDescription.Right + 3);
             lblDescriptionVal.Text = lblDescriptionVal.Text.ToUpper();
 
             // Added alongside the designer click handlers, so each click both reports user

@@ -91,7 +91,10 @@ namespace AlveNix.Mellalio.Tray.ViewModels
             {
                 device.FavouriteBusy = false;
                 if (a.Error == null)
+                {
                     device.Favourite = (bool)a.Result;
+                    Presenter.ShowDevices();
+                }
                 else
                     HomeView.ToolResult(device.Device, false, a.Error.Message);
             }, new FavouriteRequest { Favourite = !device.Favourite });

@@ -1,5 +1,7 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
+using AlveNix.Mellalio.Core.Agent.Deployment;
 using AlveNix.Mellalio.Core.Tray;
 using AlveNix.Mellalio.Tray.Core;
 using AlveNix.Mellalio.Tray.Gui;
@@ -81,6 +83,23 @@ namespace AlveNix.Mellalio.Tray.Tests
 
             Click("btnClearDeployJobs");
             Assert.Equal(0, Ui.Run(() => _jobs.Rows.Count));
+        }
+
+        [Fact]
+        public void SettingsSavedAgainWithoutRetypingThePasswordKeepIt()
+        {
+            var device = Ui.Server.Devices.Single(d => d.HostName == "ACCOUNTS-PC").Id;
+            Func<DeploySettings> stored = () => (DeploySettings)Ui.Server.Request(device, new DeploySettingsRequest());
+            EnterCredentials(@"OFFICE\admin", "secret");
+            Ui.WaitFor(() => stored().Password == "secret");
+            var first = stored();
+            Ui.Run(() =>
+            {
+                Ui.WhenOpen<DeploySettingsForm>(form => Ui.Find<Button>(form, "btnOK").PerformClick());
+                Ui.Find<Button>(_pad, "btnSettings").PerformClick();
+            });
+            Ui.WaitFor(() => stored() != first);
+            Assert.Equal("secret", stored().Password);
         }
 
         [Fact]

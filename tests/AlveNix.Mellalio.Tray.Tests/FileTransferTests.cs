@@ -53,9 +53,15 @@ namespace AlveNix.Mellalio.Tray.Tests
             return Ui.Server.LocalPath(2, path);
         }
 
+        private string[] Pending()
+        {
+            return Ui.Run(() => Ui.Field<System.Collections.Generic.List<AlveNix.Mellalio.Core.Agent.FileManagement.WorkBits.FileTransferEntry>>(_pad, "_pending").Select(e => e.ToPath).OrderBy(p => p).ToArray());
+        }
+
         [Fact]
         public void UploadsAndDownloadsFilesAndLogsTheActivity()
         {
+            Assert.True(Ui.Run(() => Ui.Find<ListView>(_pad, "lvRemote").Width) > 200);
             Ui.Run(() =>
             {
                 _pad.Upload(new[] { Path.Combine(_local, "a.txt"), Path.Combine(_local, "b.txt") });
@@ -81,6 +87,19 @@ namespace AlveNix.Mellalio.Tray.Tests
             Ui.Run(() => _pad.StartUploads());
             Ui.WaitFor(() => File.Exists(Device("/a (1).txt")) && Statuses().All(s => s == "Done"));
             Assert.Equal("old", File.ReadAllText(Device("/a.txt")));
+        }
+
+        [Fact]
+        public void AfterAFolderDownloadUploadsAreCheckedInTheFolderTheyGoTo()
+        {
+            File.WriteAllText(Path.Combine(_local, "q1.txt"), "local");
+            File.WriteAllText(Path.Combine(_local, "readme.txt"), "local");
+            Ui.Run(() => _pad.Download(Items("reports")));
+            Ui.WaitFor(() => File.Exists(Path.Combine(_local, "reports", "q1.txt")) && Statuses().All(s => s == "Done"));
+
+            Ui.WhenOpen<Form>(box => box.DialogResult = DialogResult.Yes, "MessageBoxForm");
+            Ui.Run(() => _pad.Upload(new[] { Path.Combine(_local, "q1.txt"), Path.Combine(_local, "readme.txt") }));
+            Ui.WaitFor(() => Pending().SequenceEqual(new[] { "/q1.txt", "/readme (1).txt" }));
         }
 
         [Fact]

@@ -53,6 +53,7 @@ namespace AlveNix.Mellalio.Tray.Tests
         {
             Assert.Equal(new[] { "H:", "S:" }, Letters("alice"));
             Assert.Equal(new[] { "S:" }, Letters("bob"));
+            Assert.Equal(new[] { "H:", "S:" }, Ui.Run(() => _pad.Groups.Single(g => g.Group.Username == "alice").Controls.OfType<TableLayoutPanel>().Where(t => t.Tag is NetworkDrive).Select(t => t.GetControlFromPosition(1, 0).Text).OrderBy(n => n).ToArray()));
 
             Add("alice", "P:", @"\\fileserver\projects", "alice-pw");
             Ui.WaitFor(() => Letters("alice").Length == 3);

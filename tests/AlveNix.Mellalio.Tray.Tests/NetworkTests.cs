@@ -51,6 +51,17 @@ namespace AlveNix.Mellalio.Tray.Tests
         }
 
         [Fact]
+        public void ARunEndsStoppedWithItsSettingsEditableAndLogsOnlyInItsOwnPad()
+        {
+            var ping = OpenControl(RemoteTools.Ping);
+            var get = OpenControl(RemoteTools.SnmpGet);
+            Run(get, "SnmpGet");
+            Ui.WaitFor(() => Ui.Find<Label>(get, "lblStatus").Text == "Stopped");
+            Assert.True(Ui.Run(() => Ui.Find<TextBox>(get, "txtCommunity").Enabled && Ui.Find<TextBox>(get, "txtOid").Enabled));
+            Assert.Empty(Ui.Run(() => ping.GetLogEvents()));
+        }
+
+        [Fact]
         public void StartWhileOfflineLogsTheFailure()
         {
             var pad = OpenControl(RemoteTools.Ping);
@@ -59,10 +70,17 @@ namespace AlveNix.Mellalio.Tray.Tests
         }
 
         [Fact]
-        public void ANetworkTunnelFromCsmOpensNetworkControlOnTheNode()
+        public void ANetworkTunnelFromCsmOpensNetworkControlOnTheNodeAndItsClientOnTheLink()
         {
-            Ui.Server.Execute("tunnel 5");
+            Ui.Server.Execute("tunnel 5 ssh");
             Ui.WaitFor(() => Ui.Form.Pads.OfType<NetworkControlContent>().Any(p => p.DeviceWorkPadVM.Device.HostName == "CORE-SWITCH"));
+            var pad = Ui.Run(() => Ui.Form.Pads.OfType<NetworkControlContent>().Single());
+            var log = Ui.Run(() => pad.GetLogEvents());
+            var url = new System.Uri(log.First().Substring("Tunnel: ".Length));
+            Assert.Equal("ssh", url.Scheme);
+            using (var client = new System.Net.Sockets.TcpClient("127.0.0.1", url.Port))
+                Assert.True(client.Connected);
+            Assert.Equal("NetworkControl: TTY client not found at any of the locations", log.Last());
         }
 
         [Fact]
@@ -92,6 +110,15 @@ namespace AlveNix.Mellalio.Tray.Tests
             Ui.WaitFor(() => tree.Nodes[0].Nodes[0].Text.EndsWith(": 2000"));
             Ui.Run(() => { Ui.Find<CheckBox>(pad, "chkAutoRefresh").Checked = false; });
             var stopped = Ui.Run(() => tree.Nodes[0].Nodes[0].Text);
+            System.Threading.Thread.Sleep(2500);
+            Assert.Equal(stopped, Ui.Run(() => tree.Nodes[0].Nodes[0].Text));
+
+            // Selecting another device unticks auto refresh, which stops where it was started.
+            Ui.Run(() => { Ui.Find<CheckBox>(pad, "chkAutoRefresh").Checked = true; });
+            Ui.WaitFor(() => tree.Nodes[0].Nodes[0].Text != stopped);
+            Ui.Run(() => { tree.SelectedNode = tree.Nodes[1]; });
+            Assert.False(Ui.Run(() => Ui.Find<CheckBox>(pad, "chkAutoRefresh").Checked));
+            stopped = Ui.Run(() => tree.Nodes[0].Nodes[0].Text);
             System.Threading.Thread.Sleep(2500);
             Assert.Equal(stopped, Ui.Run(() => tree.Nodes[0].Nodes[0].Text));
         }

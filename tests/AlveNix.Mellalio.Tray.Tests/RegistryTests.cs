@@ -165,6 +165,18 @@ namespace AlveNix.Mellalio.Tray.Tests
         }
 
         [Fact]
+        public void ANewKeyStaysSelectedAndTakesTheNewValue()
+        {
+            Select("Sample");
+            Menu(_tree, "keyValueStripMenuItem");
+            Ui.WaitFor(() => _tree.SelectedNode != null && _tree.SelectedNode.Text == "New Key #1");
+            Settle();
+            Menu(_tree, "stringValueToolStripMenuItem");
+            Ui.WaitFor(() => _list.Items.Count == 1);
+            Assert.Equal(new[] { "New Value #1" }, TestKey(@"\Sample\New Key #1").GetValueNames());
+        }
+
+        [Fact]
         public void ARefusedRenameShowsTheAgentsMessageAndThePadStaysUsable()
         {
             Registry.CurrentUser.CreateSubKey(@"Software\" + _testKey + @"\Other").Close();

@@ -98,12 +98,26 @@ namespace AlveNix.Mellalio.Tray.Tests
         }
 
         [Fact]
-        public void RemovingTheRelayEndsTheSession()
+        public void RemovingTheRelayEndsTheSessionAndTheSamePadLogsOnAgain()
         {
             LogOn("admin", "admin-pw");
             Ui.WaitFor(() => Session() == "admin@ACCOUNTS-PC");
             Ui.Server.Execute("relayremoved 2");
             Ui.WaitFor(() => Session() == null && Ui.Find<Panel>(_pad, "pnlConnecting").Visible);
+
+            LogOn("admin", "admin-pw");
+            Ui.WaitFor(() => Session() == "admin@ACCOUNTS-PC" && !Ui.Find<Panel>(_pad, "pnlConnecting").Visible);
+        }
+
+        [Fact]
+        public void LogOnFollowsTheConnectionOfAPadOpenedBeforeIt()
+        {
+            _pad = Ui.Open<RdpContent>("WAREHOUSE-LT", new RDPToolActivatedArgs(RemoteTools.RDP, false));
+            Assert.False(Find<Button>("btnLogon").Enabled);
+            Ui.Server.Execute("connect 4");
+            Ui.WaitFor(() => Ui.Find<Button>(_pad, "btnLogon").Enabled);
+            LogOn("bob", "bob-pw");
+            Ui.WaitFor(() => Session() == "bob@WAREHOUSE-LT");
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using AlveNix.Mellalio.Tray.Gui;
@@ -17,9 +18,16 @@ namespace AlveNix.Mellalio.Tray.Tests
             _pad = Ui.Run(() => Ui.Form.Pads.OfType<RemoteHomeContent>().Single());
         }
 
+        /// <summary>
+        /// Selects the device in the list; the summary is the document shown.
+        /// </summary>
         private void Select(string hostName)
         {
-            Ui.Run(() => { Ui.Form.SelectedDevice = Ui.Form.DeviceList.Devices.Single(d => d.HostName == hostName); });
+            Ui.Run(() =>
+            {
+                Ui.Form.SelectedDevice = Ui.Form.DeviceList.Devices.Single(d => d.HostName == hostName);
+                _pad.Activate();
+            });
         }
 
         private string Value(string name)
@@ -28,20 +36,19 @@ namespace AlveNix.Mellalio.Tray.Tests
             return found.Length == 1 ? found[0].Text : null;
         }
 
+        private Control Control(string name)
+        {
+            return Ui.Find<Control>(_pad, name);
+        }
+
         /// <summary>
-        /// Which star the summary shows. (The panel holding both is shown through a data binding
-        /// that Mono does not refresh, so each star's own visibility is read.)
+        /// Which star the summary shows, or the spinner over it.
         /// </summary>
         private string Star()
         {
-            var gold = Ui.Find<PictureBox>(_pad, "pictureStar");
-            var grey = Ui.Find<PictureBox>(_pad, "pictureStarGrey");
-            return Shown(gold) == Shown(grey) ? "both" : Shown(gold) ? "gold" : "grey";
-        }
-
-        private static bool Shown(Control control)
-        {
-            return (bool)typeof(Control).GetField("is_visible", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(control);
+            var gold = Control("pictureStar").Visible;
+            var grey = Control("pictureStarGrey").Visible;
+            return Control("spinningProgressFavourite").Visible ? "busy" : gold == grey ? "both or none" : gold ? "gold" : "grey";
         }
 
         [Fact]
@@ -59,13 +66,13 @@ namespace AlveNix.Mellalio.Tray.Tests
         public void RefreshTurnsTheSpinnerWhileTheAuditIsFetchedAgain()
         {
             Select("ACCOUNTS-PC");
-            Ui.WaitFor(() => !string.IsNullOrEmpty(Value("valOperatingSystem")) && !Ui.Form.SelectedDevice.AuditBusy);
+            Ui.WaitFor(() => !string.IsNullOrEmpty(Value("valOperatingSystem")) && Control("btnRefreshAudit").Visible && Control("btnRefreshAudit").Enabled && !Control("spinningProgressBig").Visible);
             Assert.True(Ui.Run(() =>
             {
-                Ui.Raise(_pad, "btnRefreshAudit_Click", EventArgs.Empty);
-                return Ui.Find<Control>(_pad, "spinningProgressBig").Visible && Ui.Form.SelectedDevice.AuditBusy;
+                Ui.Find<Button>(_pad, "btnRefreshAudit").PerformClick();
+                return Control("spinningProgressBig").Visible && !Control("btnRefreshAudit").Enabled;
             }));
-            Ui.WaitFor(() => !Ui.Find<Control>(_pad, "spinningProgressBig").Visible && !Ui.Form.SelectedDevice.AuditBusy);
+            Ui.WaitFor(() => !Control("spinningProgressBig").Visible && Control("btnRefreshAudit").Enabled);
         }
 
         [Fact]
@@ -73,8 +80,8 @@ namespace AlveNix.Mellalio.Tray.Tests
         {
             Select("WAREHOUSE-LT");
             Ui.WaitFor(() => !Ui.Form.SelectedDevice.AuditBusy && Star() == "grey");
-            Ui.Run(() => Ui.Raise(_pad, "pictureStarGrey_Click", EventArgs.Empty));
-            Ui.WaitFor(() => Ui.Form.SelectedDevice.Favourite);
+            Ui.Run(() => Ui.Click(Control("pictureStarGrey")));
+            Ui.WaitFor(() => Star() == "gold");
             Assert.True(Ui.Server.Devices.Single(d => d.HostName == "WAREHOUSE-LT").Favourite);
 
             Select("ACCOUNTS-PC");
@@ -82,9 +89,19 @@ namespace AlveNix.Mellalio.Tray.Tests
             Ui.WaitFor(() => !Ui.Form.SelectedDevice.AuditBusy);
             Assert.Equal("gold", Ui.Run(() => Star()));
 
-            Ui.Run(() => Ui.Raise(_pad, "pictureStar_Click", EventArgs.Empty));
-            Ui.WaitFor(() => !Ui.Form.SelectedDevice.Favourite);
+            Ui.Run(() => Ui.Click(Control("pictureStar")));
+            Ui.WaitFor(() => Star() == "grey");
             Assert.False(Ui.Server.Devices.Single(d => d.HostName == "WAREHOUSE-LT").Favourite);
+        }
+
+        [Fact]
+        public void AnOfflineDeviceShowsWhyItHasNoAudit()
+        {
+            Select("RECEPTION");
+            Ui.WaitFor(() => _pad.ErrorText == "RECEPTION is offline.");
+            Assert.Equal("RECEPTION is offline.", Ui.Run(() => _pad.GetChildAtPoint(new Point(5, _pad.ClientSize.Height - 5)).Text));
+            Select("ACCOUNTS-PC");
+            Ui.WaitFor(() => _pad.ErrorText == null);
         }
 
         [Fact]

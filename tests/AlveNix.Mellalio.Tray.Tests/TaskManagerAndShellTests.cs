@@ -40,6 +40,53 @@ namespace AlveNix.Mellalio.Tray.Tests
         }
 
         [Fact]
+        public void ProcessesEndingWhileTheListIsReadLeaveTheOthersListed()
+        {
+            using (var churn = Process.Start(new ProcessStartInfo("sh", "-c 'while true; do /bin/true; done'") { UseShellExecute = false }))
+            {
+                try
+                {
+                    var pad = Ui.Open<TaskManagerContent>(Environment.MachineName, new RemoteToolActivatedArgs(RemoteTools.TaskManager));
+                    var list = Ui.Run(() => Ui.Find<ListView>(pad, "lvProcesses"));
+                    for (var reading = 0; reading < 5; reading++)
+                    {
+                        Ui.Run(() => list.Items.Clear());
+                        Ui.WaitFor(() => list.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == churn.Id.ToString()), 10);
+                    }
+                    Assert.Null(Ui.Run(() => pad.ErrorText));
+                }
+                finally
+                {
+                    churn.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void TheListKeepsItsScrollAcrossARefresh()
+        {
+            var sleepers = Enumerable.Range(0, 60).Select(n => Process.Start(new ProcessStartInfo("sleep", "600") { UseShellExecute = false })).ToList();
+            try
+            {
+                var pad = Ui.Open<TaskManagerContent>(Environment.MachineName, new RemoteToolActivatedArgs(RemoteTools.TaskManager));
+                var list = Ui.Run(() => Ui.Find<ListView>(pad, "lvProcesses"));
+                Ui.WaitFor(() => list.Items.Count > 60);
+                var shown = Ui.Run(() =>
+                {
+                    list.TopItem = list.Items[list.Items.Count - 20];
+                    return list.TopItem;
+                });
+                // The next reading (every two seconds) fills the list with new rows.
+                Ui.WaitFor(() => list.Items.Count > 60 && !list.Items.Contains(shown), 10);
+                Assert.Equal(shown.SubItems[1].Text, Ui.Run(() => list.TopItem.SubItems[1].Text));
+            }
+            finally
+            {
+                foreach (var sleeper in sleepers) sleeper.Kill();
+            }
+        }
+
+        [Fact]
         public void TheShellRunsCommandsInItsFolderAndCompletesNames()
         {
             var pad = Ui.Open<CmdShellContent>("ACCOUNTS-PC", new RemoteToolActivatedArgs(RemoteTools.Command));
@@ -58,9 +105,27 @@ namespace AlveNix.Mellalio.Tray.Tests
             Ui.Run(() =>
             {
                 Ui.Find<TextBox>(pad, "txtCommand").Text = "cat rep";
-                pad.Complete();
+                Ui.Key(Ui.Find<TextBox>(pad, "txtCommand"), Keys.Tab);
             });
             Ui.WaitFor(() => Ui.Find<TextBox>(pad, "txtCommand").Text == "cat report.txt");
+        }
+
+        [Fact]
+        public void AFailedCommandLeavesTheCommandLineUsable()
+        {
+            var pad = Ui.Open<CmdShellContent>("ACCOUNTS-PC", new RemoteToolActivatedArgs(RemoteTools.Command));
+            var command = Ui.Run(() => Ui.Find<TextBox>(pad, "txtCommand"));
+            Ui.Server.Execute("offline");
+            Ui.Run(() =>
+            {
+                command.Text = "echo again";
+                Ui.Key(command, Keys.Enter);
+            });
+            Ui.WaitFor(() => pad.ErrorText != null);
+            Assert.True(Ui.Run(() => command.Enabled));
+            Ui.Server.Execute("online");
+            Ui.Run(() => Ui.Key(command, Keys.Enter));
+            Ui.WaitFor(() => pad.Output.Contains("again"));
         }
     }
 }

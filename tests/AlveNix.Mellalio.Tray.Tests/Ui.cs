@@ -96,6 +96,25 @@ namespace AlveNix.Mellalio.Tray.Tests
         }
 
         /// <summary>
+        /// Clicks a control that has no PerformClick, such as a picture: it raises its own Click.
+        /// </summary>
+        public static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Presses a key in the control as the message loop delivers it: the control and its form
+        /// may take the key first (Tab moves the focus), else the control gets it.
+        /// </summary>
+        public static void Key(Control control, Keys key)
+        {
+            var message = Message.Create(control.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            if (control.PreProcessControlMessage(ref message) != PreProcessControlState.MessageProcessed)
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { message });
+        }
+
+        /// <summary>
         /// Calls a private event handler of a pad, as the control it listens to would.
         /// </summary>
         public static void Raise(object owner, string handler, EventArgs args)

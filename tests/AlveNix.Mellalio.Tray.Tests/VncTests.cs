@@ -48,6 +48,15 @@ namespace AlveNix.Mellalio.Tray.Tests
         }
 
         [Fact]
+        public void OnAnOfflineDeviceTheToolbarHasNothingToWorkOn()
+        {
+            var pad = Ui.Open<VncContent>("RECEPTION", new VNCToolActivatedArgs(RemoteTools.VNC, false));
+            Ui.WaitFor(() => pad.ErrorText == "RECEPTION is offline.");
+            Ui.Run(() => Ui.Find<Button>(pad, "btnRefreshScreen").PerformClick());
+            Assert.False(Ui.Run(() => Ui.Find<CheckBox>(pad, "chkViewOnly").Enabled));
+        }
+
+        [Fact]
         public void AViewOnlySessionKeepsInputOff()
         {
             VncContent pad;
