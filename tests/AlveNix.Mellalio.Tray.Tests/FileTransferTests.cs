@@ -53,11 +53,6 @@ namespace AlveNix.Mellalio.Tray.Tests
             return Ui.Server.LocalPath(2, path);
         }
 
-        private string[] Pending()
-        {
-            return Ui.Run(() => Ui.Field<System.Collections.Generic.List<AlveNix.Mellalio.Core.Agent.FileManagement.WorkBits.FileTransferEntry>>(_pad, "_pending").Select(e => e.ToPath).OrderBy(p => p).ToArray());
-        }
-
         [Fact]
         public void UploadsAndDownloadsFilesAndLogsTheActivity()
         {
@@ -89,17 +84,43 @@ namespace AlveNix.Mellalio.Tray.Tests
             Assert.Equal("old", File.ReadAllText(Device("/a.txt")));
         }
 
+        /// <summary>
+        /// Selects the items of that list by name and clicks the button.
+        /// </summary>
+        private void Click(string button, string list, params string[] names)
+        {
+            Ui.Run(() =>
+            {
+                foreach (ListViewItem item in Ui.Find<ListView>(_pad, list).Items)
+                    item.Selected = names.Contains(item.Text);
+                Ui.Find<Button>(_pad, button).PerformClick();
+            });
+        }
+
         [Fact]
         public void AfterAFolderDownloadUploadsAreCheckedInTheFolderTheyGoTo()
         {
             File.WriteAllText(Path.Combine(_local, "q1.txt"), "local");
             File.WriteAllText(Path.Combine(_local, "readme.txt"), "local");
-            Ui.Run(() => _pad.Download(Items("reports")));
+            Ui.Run(() => _pad.ShowLocal(_local));
+            Click("btnDownload", "lvRemote", "reports");
             Ui.WaitFor(() => File.Exists(Path.Combine(_local, "reports", "q1.txt")) && Statuses().All(s => s == "Done"));
 
-            Ui.WhenOpen<Form>(box => box.DialogResult = DialogResult.Yes, "MessageBoxForm");
-            Ui.Run(() => _pad.Upload(new[] { Path.Combine(_local, "q1.txt"), Path.Combine(_local, "readme.txt") }));
-            Ui.WaitFor(() => Pending().SequenceEqual(new[] { "/q1.txt", "/readme (1).txt" }));
+            // One name is taken where the files go: one question, answered Yes.
+            var asked = false;
+            Ui.WhenOpen<Form>(box =>
+            {
+                asked = true;
+                box.DialogResult = DialogResult.Yes;
+            }, "MessageBoxForm");
+            Click("btnUpload", "lvLocal", "q1.txt", "readme.txt");
+            Ui.WaitFor(() => asked);
+            System.Threading.Thread.Sleep(500); // the dialog's own loop ends, and the answer is taken
+            Click("btnStart", "lvQueue");
+            Ui.WaitFor(() => Statuses().Length == 3 && Statuses().All(s => s == "Done"));
+            Assert.Equal("local", File.ReadAllText(Device("/q1.txt")));
+            Assert.Equal("local", File.ReadAllText(Device("/readme (1).txt")));
+            Assert.Equal("Files of the stand-in devices.\n", File.ReadAllText(Device("/readme.txt")));
         }
 
         [Fact]
