@@ -58,7 +58,18 @@ namespace AlveNix.Mellalio.Core.Agent
             return response;
         }
 
+        private readonly object _registryEdits = new object();
+
+        /// <summary>
+        /// Edits are made one at a time, so two new values never take the same free name.
+        /// </summary>
         private object EditRegistry(Device device, RegistryEditRequest request)
+        {
+            lock (_registryEdits)
+                return EditRegistryKey(request);
+        }
+
+        private object EditRegistryKey(RegistryEditRequest request)
         {
             var key = OpenKey(request.RegKeyPath, true);
             if (key == null)

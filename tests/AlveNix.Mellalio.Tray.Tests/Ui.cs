@@ -141,17 +141,22 @@ namespace AlveNix.Mellalio.Tray.Tests
 
         /// <summary>
         /// Once a window of that type is open (for instance a modal dialog about to be shown),
-        /// works in it on the UI thread.
+        /// works in it on the UI thread. It stops looking after 30 seconds.
         /// </summary>
         public static void WhenOpen<T>(Action<T> action, string name = null) where T : Form
+        {
+            WhenOpen(action, name, DateTime.Now.AddSeconds(30));
+        }
+
+        private static void WhenOpen<T>(Action<T> action, string name, DateTime until) where T : Form
         {
             _control.BeginInvoke(new Action(() =>
             {
                 var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (name == null || f.Name == name || f.GetType().Name == name));
-                if (form == null)
-                    WhenOpen(action, name);
-                else
+                if (form != null)
                     action(form);
+                else if (DateTime.Now < until)
+                    WhenOpen(action, name, until);
             }));
         }
 
