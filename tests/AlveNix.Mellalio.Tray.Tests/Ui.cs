@@ -28,17 +28,27 @@ namespace AlveNix.Mellalio.Tray.Tests
         {
             if (_control != null) return;
             var ready = new ManualResetEvent(false);
+            Exception failed = null;
             var thread = new Thread(() =>
             {
-                _control = new Control();
-                _control.CreateControl();
+                try
+                {
+                    var control = new Control();
+                    control.CreateControl();
+                    _control = control;
+                }
+                catch (Exception ex)
+                {
+                    failed = ex;
+                }
                 ready.Set();
-                Application.Run();
+                if (failed == null) Application.Run();
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
             ready.WaitOne();
+            if (failed != null) throw new InvalidOperationException("The UI thread did not start.", failed);
         }
 
         public static StandInServer Server { get; private set; }
