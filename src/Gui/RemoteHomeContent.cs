@@ -140,8 +140,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             var device = HomePadVM.Device;
             pnlStars.Visible = btnRefreshAudit.Visible = device != null;
             if (device == null) return;
-            spinningProgressBig.Enabled = spinningProgressBig.Visible = device.AuditBusy;
-            btnRefreshAudit.Enabled = device.NotAuditBusy;
+            ProgressUICues(device.AuditBusy);
             pictureStar.Visible = device.Favourite;
             pictureStarGrey.Visible = device.NotFavourite;
             spinningProgressFavourite.Enabled = spinningProgressFavourite.Visible = device.FavouriteBusy;
