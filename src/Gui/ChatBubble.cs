@@ -342,10 +342,11 @@ namespace AlveNix.Mellalio.Tray.Gui
             Graphics g = CreateGraphics();
             rtb.Width = Width - str - 10;
 
-            // Undelivered text is measured with eight leading spaces to leave room for the warning
-            // icon and the spaces Delivered puts in front.
+            // Undelivered text is measured in bold with eight leading spaces to leave room for the
+            // warning icon, the spaces and the bold words Delivered puts in front. The box draws as
+            // TextRenderer measures, not as Graphics.MeasureString does.
             String strstr = delivered ? chattext : "        " + chattext;
-            SizeF aSize = g.MeasureString(strstr, chatFont, rtb.Width);
+            SizeF aSize = TextRenderer.MeasureText(g, strstr, delivered ? chatFont : new Font(chatFont, FontStyle.Bold), new Size(rtb.Width, 0), TextFormatFlags.WordBreak);
 
             rtb.Width = (int)aSize.Width + 1;
 

@@ -27,6 +27,18 @@ namespace AlveNix.Mellalio.Tray.Tests
             });
         }
 
+        /// <summary>
+        /// The line of the bubble's text box that shows the last character.
+        /// </summary>
+        private static int LineOfLastWord(ChatBubble bubble)
+        {
+            return Ui.Run(() =>
+            {
+                var text = bubble.Controls.OfType<RichTextBox>().Single();
+                return text.GetLineFromCharIndex(text.TextLength - 1);
+            });
+        }
+
         [Fact]
         public void AMessageOpensAChatWindowAndTheReplyIsDelivered()
         {
@@ -46,6 +58,14 @@ namespace AlveNix.Mellalio.Tray.Tests
         }
 
         [Fact]
+        public void AOneLineMessageShowsWholeOnOneLine()
+        {
+            Ui.Server.Execute("chat 2 please restart your pc");
+            Ui.WaitFor(() => ChatForms().Length == 1);
+            Assert.Equal(0, LineOfLastWord(ChatForms().Single().chatControl.Bubbles.Single()));
+        }
+
+        [Fact]
         public void MessagesOfOneSessionShareAWindowAndAnotherSessionGetsItsOwn()
         {
             Ui.Server.Execute("chat 2 first");
@@ -62,9 +82,10 @@ namespace AlveNix.Mellalio.Tray.Tests
             Ui.WaitFor(() => ChatForms().Length == 1);
             Ui.Server.Execute("offline");
             var form = ChatForms().Single();
-            Send(form, "are you there?");
+            Send(form, "are you there now");
             Ui.WaitFor(() => form.chatControl.Bubbles.Length == 2);
             Assert.False(Ui.Run(() => form.chatControl.Bubbles[1].Delivered));
+            Assert.Equal(0, LineOfLastWord(form.chatControl.Bubbles[1]));
             Assert.Empty(Ui.Server.CsLinkManage.Sent);
         }
     }
