@@ -103,7 +103,15 @@ namespace AlveNix.Mellalio.Tray.Gui
             foreach (var transfer in status)
             {
                 var item = lvQueue.Items[transfer.Id.ToString()] ?? lvQueue.Items.Add(new ListViewItem(new[] { transfer.FromPath, transfer.ToPath, string.Empty }) { Name = transfer.Id.ToString(), Tag = transfer.Id });
-                item.SubItems[2].Text = transfer.Error ?? (transfer.Cancelled ? "Cancelled" : transfer.Percent == 100 ? "Done" : transfer.Percent + "%");
+                var text = transfer.Error ?? (transfer.Cancelled ? "Cancelled" : transfer.Percent == 100 ? "Done" : transfer.Percent + "%");
+                // The side a transfer went to is listed again when it ends, as after a file operation.
+                // The status gives no direction: the device's side is listed again after each one.
+                if (text == "Done" && item.SubItems[2].Text != text)
+                {
+                    if (transfer.ToPath.StartsWith(LocalFolder)) ShowLocal(LocalFolder);
+                    BrowseRemote(ShownNode);
+                }
+                item.SubItems[2].Text = text;
             }
         }
 

@@ -63,8 +63,12 @@ namespace AlveNix.Mellalio.Tray.Tests
             });
             Ui.WaitFor(() => Ui.Field<System.Collections.IList>(_pad, "_pending").Count == 2);
             Ui.Run(() => _pad.StartUploads());
+            // Each side is listed again as the transfers to it end.
+            Ui.WaitFor(() => Statuses().Length == 2 && Statuses().All(s => s == "Done"));
+            Ui.WaitFor(() => Names().Contains("a.txt") && Names().Contains("b.txt"), 5);
             Ui.Run(() => _pad.Download(Items("readme.txt")));
             Ui.WaitFor(() => Statuses().Length == 3 && Statuses().All(s => s == "Done"));
+            Assert.Contains("readme.txt", Ui.Run(() => Ui.Find<ListView>(_pad, "lvLocal").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
             Assert.Equal("beta", File.ReadAllText(Device("/b.txt")));
             Assert.Equal("Files of the stand-in devices.\n", File.ReadAllText(Path.Combine(_local, "readme.txt")));
             var activity = Ui.Run(() => _pad.DeviceWorkPadVM.Device.ActivityTracker.ToString());
