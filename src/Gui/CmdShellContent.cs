@@ -33,12 +33,13 @@ namespace AlveNix.Mellalio.Tray.Gui
         }
 
         /// <summary>
-        /// The command is on its way: the line is cleared for the next one.
+        /// The command is on its way: the line is cleared for the next one, and an earlier error goes.
         /// </summary>
         public void CmdShellOK()
         {
             txtCommand.Clear();
             txtCommand.Enabled = true;
+            Error(null);
         }
 
         public void UpdateShellText(CmdShellData cmdShellData)

@@ -125,7 +125,8 @@ namespace AlveNix.Mellalio.Tray.Tests
             Assert.True(Ui.Run(() => command.Enabled));
             Ui.Server.Execute("online");
             Ui.Run(() => Ui.Key(command, Keys.Enter));
-            Ui.WaitFor(() => pad.Output.Contains("again"));
+            Ui.WaitFor(() => pad.Output.Contains("again") && command.Text == "");
+            Assert.Null(Ui.Run(() => pad.ErrorText));
         }
     }
 }
