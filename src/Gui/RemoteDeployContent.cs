@@ -115,12 +115,12 @@ namespace AlveNix.Mellalio.Tray.Gui
 
         internal void checkboxHeader_CheckedChanged(Object sender, EventArgs e)
         {
-            CheckBox headerBox = ((CheckBox)gridProbedDevices.Controls.Find("checkboxHeader", true)[0]);
             bool isChecked = true;
-            // A three-state box cycles Unchecked, Checked, Indeterminate on each click. Landing on
-            // Indeterminate (Checked still true) means it was fully checked before the click, so
-            // every row is cleared. Any other state ticks every row.
-            if (headerBox.CheckState == CheckState.Indeterminate && headerBox.Checked)
+            // The header was fully checked before the click when every row is ticked: then every
+            // row is cleared, else every row is ticked. The rows are read, not the box: .NET moves a
+            // three-state box Unchecked, Checked, Indeterminate, and Mono Unchecked, Indeterminate,
+            // Checked, so the state a click lands on differs.
+            if (gridProbedDevices.Rows.Cast<DataGridViewRow>().All(row => (bool)row.Cells[0].Value))
             {
                 isChecked = false;
             }
@@ -136,6 +136,9 @@ namespace AlveNix.Mellalio.Tray.Gui
                     (gridProbedDevices.Rows[i].Cells[0]).Value = isChecked;
                 }
 
+                // Under Mono the current cell keeps the value it had at BeginEdit, and CommitEdit
+                // would write it back over the loop's; that edit is dropped first.
+                gridProbedDevices.CancelEdit();
                 gridProbedDevices.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 gridProbedDevices.EndEdit();
                 gridProbedDevices.Focus();

@@ -86,6 +86,20 @@ namespace AlveNix.Mellalio.Tray.Tests
         }
 
         [Fact]
+        public void AfterAScanTheHeaderBoxTicksAndThenClearsEveryRow()
+        {
+            Click("btnScan");
+            Ui.WaitFor(() => Hosts().Length == 4 && !Ui.Find<Button>(_pad, "btnCancel").Visible);
+            var header = Ui.Run(() => Ui.Find<CheckBox>(_hosts, "checkboxHeader"));
+            Func<bool[]> ticks = () => Ui.Run(() => _hosts.Rows.Cast<DataGridViewRow>().Select(r => (bool)r.Cells[0].Value).ToArray());
+            Ui.Run(() => Ui.Press(header));
+            Assert.Equal(new[] { true, true, true, true }, ticks());
+            Ui.Run(() => Ui.Press(header));
+            Assert.Equal(new[] { false, false, false, false }, ticks());
+            Assert.Equal(CheckState.Unchecked, Ui.Run(() => header.CheckState));
+        }
+
+        [Fact]
         public void SettingsSavedAgainWithoutRetypingThePasswordKeepIt()
         {
             var device = Ui.Server.Devices.Single(d => d.HostName == "ACCOUNTS-PC").Id;

@@ -125,6 +125,17 @@ namespace AlveNix.Mellalio.Tray.Tests
         }
 
         /// <summary>
+        /// Presses the left mouse button in the middle of the control and lets it go, as the
+        /// message loop delivers the two (MouseDown, Click, MouseUp).
+        /// </summary>
+        public static void Press(Control control)
+        {
+            var middle = (IntPtr)((control.Height / 2 << 16) | control.Width / 2);
+            foreach (var message in new[] { Message.Create(control.Handle, 0x201, (IntPtr)1, middle), Message.Create(control.Handle, 0x202, IntPtr.Zero, middle) })
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { message });
+        }
+
+        /// <summary>
         /// Calls a private event handler of a pad, as the control it listens to would.
         /// </summary>
         public static void Raise(object owner, string handler, EventArgs args)
