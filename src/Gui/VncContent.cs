@@ -372,10 +372,6 @@ namespace AlveNix.Mellalio.Tray.Gui
         #region IVNCPadView
 
         /// <summary>
-        /// Builds a VNC protocol on the relay listen port from the response. The view-only box is
-        /// set after Show, so its CheckedChanged handler applies the value to the new protocol.
-        /// </summary>
-        /// <summary>
         /// An error before any session leaves the toolbar nothing to work on, so it is disabled.
         /// </summary>
         public override void Error(string message)
@@ -384,6 +380,10 @@ namespace AlveNix.Mellalio.Tray.Gui
             pnlVncToolbar.Enabled = Protocol != null;
         }
 
+        /// <summary>
+        /// Builds a VNC protocol on the relay listen port from the response. The view-only box is
+        /// set after Show, so its CheckedChanged handler applies the value to the new protocol.
+        /// </summary>
         public void VNCResult(ChangeRelayResponse response, bool viewOnly)
         {
             var vncProtocol = ProtocolFactory.Instance(Mellalio.Core.Communications.CommsTypeEnum.VNC, response.ListenPort);
