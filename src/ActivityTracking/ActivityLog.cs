@@ -76,8 +76,8 @@ namespace AlveNix.Mellalio.Tray.ActivityTracking
 
         /// <summary>
         /// Returns only the localized activity name when justActivityName is true, otherwise the
-        /// full report block. Any type without a case here, such as NetworkMonitoring, reaches the
-        /// default and throws, so a new enum member needs a case.
+        /// full report block. Any type without a case here reaches the default and throws, so a new
+        /// enum member needs a case.
         /// </summary>
         public string ToString(bool justActivityName)
         {
@@ -123,6 +123,8 @@ namespace AlveNix.Mellalio.Tray.ActivityTracking
                     return ToString(justActivityName, Mellalio.Tray.Properties.Resources.activity_tracking_file_management, true, true, true);
                 case ActivityLogType.NetworkControl:
                     return ToString(justActivityName, Mellalio.Tray.Properties.Resources.activity_tracking_network_control, true, true, true);
+                case ActivityLogType.NetworkMonitoring:
+                    return ToString(justActivityName, Mellalio.Tray.Properties.Resources.activity_tracking_network_monitoring, true, true, true);
                 case ActivityLogType.WebRemote:
                     return ToString(justActivityName, Mellalio.Tray.Properties.Resources.tools_webremote, true, true, false);
                 default:

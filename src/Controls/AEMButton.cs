@@ -109,10 +109,9 @@ namespace AlveNix.Mellalio.Tray.Controls
 
                 #region Border Drawing
 
-                Pen borderPen = new Pen(border);
-
                 // Each pass draws one ring, stepping in one pixel; Width - 1 is needed because
                 // DrawRectangle covers width + 1 pixels.
+                using (Pen borderPen = new Pen(border))
                 for (int i = 0; i < borderSize; i++)
                 {
                     g.DrawRectangle(borderPen, i, i, rect.Width - 1 - 2 * i, rect.Height - 1 - 2 * i);
@@ -130,16 +129,18 @@ namespace AlveNix.Mellalio.Tray.Controls
 
                 SizeF textSize = g.MeasureString(Text, textFont, new PointF(0, 0), sf);
 
-                // Centring uses the clip rectangle, so it matches the control only when the whole
-                // button is repainted; negative offsets are clamped so oversized text starts at
-                // the left or top edge.
-                float textX = (e.ClipRectangle.Width - textSize.Width) / 2;
+                // Centring uses the whole button, also when only part of it is repainted; negative
+                // offsets are clamped so oversized text starts at the left or top edge.
+                float textX = (rect.Width - textSize.Width) / 2;
                 textX = textX < 0 ? 0 : textX;
 
-                float textY = (e.ClipRectangle.Height - textSize.Height) / 2;
+                float textY = (rect.Height - textSize.Height) / 2;
                 textY = textY < 0 ? 0 : textY;
 
-                g.DrawString(Text, textFont, new SolidBrush(Color.FromArgb(79, 79, 79)), new Point((int)textX, (int)textY), sf);
+                using (var textBrush = new SolidBrush(Color.FromArgb(79, 79, 79)))
+                    g.DrawString(Text, textFont, textBrush, new Point((int)textX, (int)textY), sf);
+                textFont.Dispose();
+                sf.Dispose();
 
                 #endregion
 
@@ -147,11 +148,13 @@ namespace AlveNix.Mellalio.Tray.Controls
                 // the hover wash at 50.
                 if (!Enabled)
                 {
-                    g.FillRectangle(new SolidBrush(Color.FromArgb(178, 255, 255, 255)), e.ClipRectangle);
+                    using (var wash = new SolidBrush(Color.FromArgb(178, 255, 255, 255)))
+                        g.FillRectangle(wash, e.ClipRectangle);
                 }
                 else if (IsMouseOver) // Hovering
                 {
-                    g.FillRectangle(new SolidBrush(Color.FromArgb(50, 255, 255, 255)), e.ClipRectangle);
+                    using (var wash = new SolidBrush(Color.FromArgb(50, 255, 255, 255)))
+                        g.FillRectangle(wash, e.ClipRectangle);
                 }
             }
             catch (System.Exception)

@@ -160,6 +160,12 @@ namespace AlveNix.Mellalio.Tray.Controls
                     gradientStop = disabledGradientStop;
                     border = disabledBorder;
                 }
+                else if (IsMouseOver)
+                {
+                    gradientStart = highlightGradientStart;
+                    gradientStop = highlightGradientStop;
+                    border = highlightBorder;
+                }
 
                 #endregion
 
@@ -172,9 +178,10 @@ namespace AlveNix.Mellalio.Tray.Controls
 
                 #region Border Drawing
 
+                using (Pen borderPen = new Pen(border))
                 for (int i = 0; i < borderSize; i++)
                 {
-                    g.DrawRectangle(new Pen(border), i, i, rect.Width - 1 - 2 * i, rect.Height - 1 - 2 * i);
+                    g.DrawRectangle(borderPen, i, i, rect.Width - 1 - 2 * i, rect.Height - 1 - 2 * i);
                 }
 
                 #endregion
@@ -192,6 +199,8 @@ namespace AlveNix.Mellalio.Tray.Controls
                 if (graphicSize == rect.Width || graphicSize == rect.Height)
                 {
                     graphicSize -= 2 * (borderSize + 1);
+                    graphicX += borderSize + 1;
+                    graphicY += borderSize + 1;
                 }
 
                 // The whole source image is scaled into the square, so non-square images are
@@ -201,11 +210,13 @@ namespace AlveNix.Mellalio.Tray.Controls
 
                 if (!Enabled)
                 {
-                    g.FillRectangle(new SolidBrush(Color.FromArgb(178, 255, 255, 255)), new Rectangle(0, 0, rect.Width, rect.Height));
+                    using (var wash = new SolidBrush(Color.FromArgb(178, 255, 255, 255)))
+                        g.FillRectangle(wash, new Rectangle(0, 0, rect.Width, rect.Height));
                 }
                 else if (IsMouseOver) // Hovering
                 {
-                    g.FillRectangle(new SolidBrush(Color.FromArgb(50, 255, 255, 255)), new Rectangle(0, 0, rect.Width, rect.Height));
+                    using (var wash = new SolidBrush(Color.FromArgb(50, 255, 255, 255)))
+                        g.FillRectangle(wash, new Rectangle(0, 0, rect.Width, rect.Height));
                 }
             }
             catch (System.Exception)

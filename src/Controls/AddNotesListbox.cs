@@ -107,7 +107,10 @@ namespace AlveNix.Mellalio.Tray.Controls {
                 // The description starts one bold-host-line height lower, which matches the row
                 // height from GetItemSize.
                 e.Graphics.DrawString(item.Device.Description, tipFont, foreBrush, new PointF(r.X, r.Top + hostWidth.Height));
+                if (boldFont != this.Font) { boldFont.Dispose(); }
+                if (tipFont != this.Font) { tipFont.Dispose(); }
             }
+            if (foreBrush != SystemBrushes.GrayText) { foreBrush.Dispose(); }
             e.DrawFocusRectangle();
         }
         protected override void OnMeasureItem(MeasureItemEventArgs e) {
@@ -154,8 +157,8 @@ namespace AlveNix.Mellalio.Tray.Controls {
                 Size hostWidth;
                 if (item.Device.HostName != null && item.Device.HostName.Length > 0) {
                     if (!this.Font.Bold) {
-                        Font boldFont = new Font(this.Font, FontStyle.Bold);
-                        hostWidth = TextRenderer.MeasureText(item.Device.HostName, boldFont);
+                        using (Font boldFont = new Font(this.Font, FontStyle.Bold))
+                            hostWidth = TextRenderer.MeasureText(item.Device.HostName, boldFont);
                     }
                     else {
                         hostWidth = TextRenderer.MeasureText(item.Device.HostName, this.Font);
@@ -168,8 +171,8 @@ namespace AlveNix.Mellalio.Tray.Controls {
                 Size notesWidth;
                 if (item.Device.Description != null && item.Device.Description.Length > 0) {
                     if (this.Font.Bold) {
-                        Font regularFont = new Font(this.Font, FontStyle.Regular);
-                        notesWidth = TextRenderer.MeasureText(item.Device.Description, regularFont);
+                        using (Font regularFont = new Font(this.Font, FontStyle.Regular))
+                            notesWidth = TextRenderer.MeasureText(item.Device.Description, regularFont);
                     }
                     else {
                         notesWidth = TextRenderer.MeasureText(item.Device.Description, this.Font);
@@ -201,6 +204,7 @@ namespace AlveNix.Mellalio.Tray.Controls {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            if (disposing && BackBrush != null) { BackBrush.Dispose(); }
             base.Dispose(disposing);
         }
         private void InitializeComponent() {

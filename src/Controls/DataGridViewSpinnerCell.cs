@@ -50,6 +50,7 @@ namespace AlveNix.Mellalio.Tray.Controls {
             if(!_bounds.HasValue || _bounds.Value!=bounds){
                 _bounds = bounds;
                 for (int i = 0; i < 12; i++) {
+                    segmentPaths[i]?.Dispose();
                     segmentPaths[i] = new GraphicsPath();
                     // Each segment takes 25 degrees of a 30-degree slot, leaving a 5-degree gap,
                     // and starts from 12 o'clock. Reversing the outer arc lets it join the inner
@@ -76,20 +77,21 @@ namespace AlveNix.Mellalio.Tray.Controls {
                                    cellBounds.Width, cellBounds.Height);
 
                 g.SmoothingMode = SmoothingMode.AntiAlias;
+                using (SolidBrush transition = new SolidBrush(_transistionColour), active = new SolidBrush(_activeColour), inactive = new SolidBrush(_inactiveColour))
                 for(int i=0;i<12;i++){
                     if(i==this._transitionSegment){
-                        g.FillPath(new SolidBrush(_transistionColour), this.segmentPaths[i]);
+                        g.FillPath(transition, this.segmentPaths[i]);
                     }else if (i < this._transitionSegment) {
                         if (this._behindIsActive) {
-                            g.FillPath(new SolidBrush(_activeColour), this.segmentPaths[i]);
+                            g.FillPath(active, this.segmentPaths[i]);
                         }else {
-                            g.FillPath(new SolidBrush(_inactiveColour), this.segmentPaths[i]);
+                            g.FillPath(inactive, this.segmentPaths[i]);
                         }
                     }else {
                         if (this._behindIsActive) {
-                            g.FillPath(new SolidBrush(_inactiveColour), this.segmentPaths[i]);
+                            g.FillPath(inactive, this.segmentPaths[i]);
                         }else {
-                            g.FillPath(new SolidBrush(_activeColour), this.segmentPaths[i]);
+                            g.FillPath(active, this.segmentPaths[i]);
                         }
                     }
                 }

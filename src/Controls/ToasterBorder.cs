@@ -199,6 +199,7 @@ namespace AlveNix.Mellalio.Tray.Controls
 			drawPath.Widen(DrawOutline);
 			brushFill = new SolidBrush(BorderColor);
 			e.Graphics.FillPath(brushFill, drawPath);
+			brushFill.Dispose();
 			brushFill = new SolidBrush(base.ForeColor);
 			StringFormat format = new StringFormat();
 			format.Trimming = StringTrimming.EllipsisCharacter;

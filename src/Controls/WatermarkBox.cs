@@ -54,7 +54,7 @@ namespace AlveNix.Mellalio.Tray.Controls
 		{
 			this.empty = true;
 			// Keeps the real text colour so it can be restored when the hint is cleared.
-			this.foreColor = this.ForeColor;
+			this.foreColor = base.ForeColor;
 		}
 
 		[Browsable(true)]
@@ -87,6 +87,8 @@ namespace AlveNix.Mellalio.Tray.Controls
 			{
 				base.Text = value;
 				this.empty = string.IsNullOrEmpty( value );
+				if( !this.empty )
+					base.ForeColor = this.foreColor;
 			}
 		}
 

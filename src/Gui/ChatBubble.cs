@@ -134,7 +134,8 @@ namespace AlveNix.Mellalio.Tray.Gui
             // Clears the whole control with BackColor; only the path built below gets the bubble
             // colour.
             Rectangle myRectangle = new Rectangle(new Point(0, 0), Size);
-            g.FillRectangle(new SolidBrush(BackColor), myRectangle);
+            using (var backBrush = new SolidBrush(BackColor))
+                g.FillRectangle(backBrush, myRectangle);
             
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             System.Drawing.Drawing2D.GraphicsPath aGP = new System.Drawing.Drawing2D.GraphicsPath();
@@ -184,7 +185,8 @@ namespace AlveNix.Mellalio.Tray.Gui
                 aGP.CloseFigure();
 
 
-                g.FillPath(new SolidBrush(backgroundColor), aGP);
+                using (var bubbleBrush = new SolidBrush(backgroundColor))
+                    g.FillPath(bubbleBrush, aGP);
 
                 // Only the square part of the initials bitmap is used as the source, scaled into
                 // the 16x16 box whose top-left is p2.
@@ -198,6 +200,7 @@ namespace AlveNix.Mellalio.Tray.Gui
                     maxdimension = tempImg.Width;
 
                 g.DrawImage(tempImg, new Rectangle(p2.X, p2.Y, imageWidth, imageHeight), new Rectangle(inset, inset, maxdimension - 2 * inset, maxdimension - 2 * inset), GraphicsUnit.Pixel);
+                tempImg.Dispose();
             }
             else
             {
@@ -239,7 +242,8 @@ namespace AlveNix.Mellalio.Tray.Gui
                 aGP.AddLine(p6, p7);
                 aGP.CloseFigure();
 
-                g.FillPath(new SolidBrush(backgroundColor), aGP);
+                using (var bubbleBrush = new SolidBrush(backgroundColor))
+                    g.FillPath(bubbleBrush, aGP);
 
                 Bitmap tempImg = GetNameImage();
 
@@ -251,7 +255,9 @@ namespace AlveNix.Mellalio.Tray.Gui
                     maxdimension = tempImg.Width;
 
                 g.DrawImage(tempImg, new Rectangle(p3.X, p3.Y, imageWidth, imageHeight), new Rectangle(inset, inset, maxdimension - 2 * inset, maxdimension - 2 * inset), GraphicsUnit.Pixel);
+                tempImg.Dispose();
             }
+            aGP.Dispose();
         }
 
         /// <summary>
@@ -300,6 +306,8 @@ namespace AlveNix.Mellalio.Tray.Gui
             if (string.IsNullOrEmpty(initials))
             {
                 g.Save();
+                g.Dispose();
+                fontFinal2.Dispose();
                 return bitmap;
             }
 
@@ -320,6 +328,8 @@ namespace AlveNix.Mellalio.Tray.Gui
             }
             
             g.Save();
+            g.Dispose();
+            fontFinal2.Dispose();
             return bitmap;
         }
 
@@ -347,6 +357,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             // TextRenderer measures, not as Graphics.MeasureString does.
             String strstr = delivered ? chattext : "        " + chattext;
             SizeF aSize = TextRenderer.MeasureText(g, strstr, delivered ? chatFont : new Font(chatFont, FontStyle.Bold), new Size(rtb.Width, 0), TextFormatFlags.WordBreak);
+            g.Dispose();
 
             rtb.Width = (int)aSize.Width + 1;
 
@@ -441,7 +452,8 @@ namespace AlveNix.Mellalio.Tray.Gui
             set
             {
                 chattext = value;
-                rtb.Text = chattext;
+                // Shows the text as Delivered does, with the warning prefix while undelivered.
+                Delivered = delivered;
                 SetLocationsAndSizes();
                 CalculateHeight();
             }

@@ -180,17 +180,8 @@ namespace AlveNix.Mellalio.Tray.Gui
             if (SelectedDevice != null) SelectedDevice.Connected = true;
         }
 
-        /// <summary>
-        /// GuiImpl hands this on from the caller's thread; the pads that follow the device's
-        /// connection are changed on the window's own.
-        /// </summary>
         public void DirectOk(string deviceSessionId, bool ok)
         {
-            if (InvokeRequired)
-            {
-                Invoke(new Action<string, bool>(DirectOk), deviceSessionId, ok);
-                return;
-            }
             var device = Presenter.Devices.WithSession(deviceSessionId);
             if (device != null) device.Connected = ok;
         }

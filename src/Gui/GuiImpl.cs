@@ -196,7 +196,12 @@ namespace AlveNix.Mellalio.Tray.Gui
 
         public void DirectOk(string deviceSessionId, bool ok)
         {
-            // This one is not marshalled, so it reaches the form on the caller's thread.
+            if (_control.InvokeRequired)
+            {
+                _control.Invoke(new Action<string, bool>(DirectOk), new object[] { deviceSessionId, ok });
+                return;
+            }
+
             if (_mainForm != null)
                 _mainForm.DirectOk(deviceSessionId, ok);
         }

@@ -115,7 +115,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             // column is painted, so just the centered block shows black.
             if (e.Row == 0 || e.Row == mainPanel.RowCount - 1)
             {
-                paintbrush = new SolidBrush(Color.Transparent);
+                paintbrush = Brushes.Transparent;
             }
 
             if (e.Column > 0 && e.Column < mainPanel.ColumnCount - 1)

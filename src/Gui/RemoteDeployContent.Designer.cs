@@ -92,7 +92,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             this.btnClearDeployJobs = new AlveNix.Mellalio.Tray.Controls.AEMImageButton();
             this.btnManualAdd = new AlveNix.Mellalio.Tray.Controls.AEMButton();
             this.timerRefreshJobs = new System.Windows.Forms.Timer(this.components);
-            this.tooltip = new System.Windows.Forms.ToolTip();
+            this.tooltip = new System.Windows.Forms.ToolTip(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
             this.conMenuSelectAll.SuspendLayout();
             this.splitContainer.Panel1.SuspendLayout();

@@ -317,11 +317,12 @@ namespace AlveNix.Mellalio.Tray.Gui
         {
             UiWaiting(waiting: true);
             var hosts = new List<string>();
+            // Job rows have no check column: the selected job is removed, its host in the first cell.
             foreach (
                 DataGridViewRow row in
-                    gridDeployJobs.Rows.Cast<DataGridViewRow>().Where(row => ((bool)row.Cells[0].Value)))
+                    gridDeployJobs.SelectedRows.Cast<DataGridViewRow>())
             {
-                hosts.Add((string)row.Cells[1].Value);
+                hosts.Add((string)row.Cells[0].Value);
             }
             EventHandler<DeployArgs> handler = DeployQueue;
             if (handler != null)
@@ -653,13 +654,14 @@ namespace AlveNix.Mellalio.Tray.Gui
             {
                 // A repeat report for the same host keeps that row's existing tick.
                 gridProbedDevices.Rows[index].Cells[0].Value = dupDataGridViewRow.Cells[0].Value;
-                // The agent status only moves up from None, and then shows the green tick. A known
-                // status is never overwritten by a later report.
+                // The agent status only moves up from None, and then shows the green tick when
+                // accessible, else the cross, as a new row does. A known status is never
+                // overwritten by a later report.
                 if (rowDevice.MellalioInstalled == 0 &&
                         probedDevice.MellalioInstalled != 0)
                 {
                     rowDevice.MellalioInstalled = probedDevice.MellalioInstalled;
-                    gridProbedDevices.Rows[index].Cells[2].Value = Resources.tick_green_white_border;
+                    gridProbedDevices.Rows[index].Cells[2].Value = probedDevice.MellalioInstalled == MellalioInstallStatus.Accessible ? Resources.tick_green_white_border : Resources.cross;
                 }
 
                 // An empty version in a later report does not erase one already shown.

@@ -57,7 +57,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             this.colType = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.colData = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.splitter = new System.Windows.Forms.Splitter();
-            this.tooltip = new System.Windows.Forms.ToolTip();
+            this.tooltip = new System.Windows.Forms.ToolTip(this.components);
             this.timerStatusRefresh = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
             this.pnlToolbar.SuspendLayout();

@@ -575,6 +575,10 @@ namespace AlveNix.Mellalio.Tray.Gui
                             KeyEditState nameState = (KeyEditState)state;
                             // Determine if renaming is successful and then change the Text
                             nameState.item.Text = nameState.Label;
+                            // The listed values keep the key path they were read under, so they
+                            // are read again under the new name.
+                            if (tvTreeBrowser.SelectedNode != null)
+                                SelectRegKey(new TreeViewEventArgs(tvTreeBrowser.SelectedNode));
                         }
 
                         if (state is KeyAddState)
@@ -614,7 +618,7 @@ namespace AlveNix.Mellalio.Tray.Gui
                             // It's possible that the tvTreeBrowser_AfterSelect function has updated the values in
                             // the list after the deletion was called. In that case, we don't want to remove it from the
                             // ListView again.
-                            if (deleteState.item.Index < lvTreeBrowser.Items.Count && lvTreeBrowser.Items[deleteState.item.Index] == deleteState.item)
+                            if (deleteState.item.Index >= 0 && deleteState.item.Index < lvTreeBrowser.Items.Count && lvTreeBrowser.Items[deleteState.item.Index] == deleteState.item)
                                 lvTreeBrowser.Items.RemoveAt(deleteState.item.Index);
                         }
                         if (state is KeyDeleteState)

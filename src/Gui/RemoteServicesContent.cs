@@ -508,7 +508,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             this.lblDescription = new System.Windows.Forms.Label();
             this.lblDisplayName = new System.Windows.Forms.Label();
             this.pnlServicesListviewBorder = new System.Windows.Forms.Panel();
-            this.servicesTooltip = new System.Windows.Forms.ToolTip();
+            this.servicesTooltip = new System.Windows.Forms.ToolTip(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
             this.contextMenuStrip.SuspendLayout();
             this.pnlServicesListviewBorder.SuspendLayout();

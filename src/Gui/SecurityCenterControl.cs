@@ -161,8 +161,8 @@ namespace AlveNix.Mellalio.Tray.Gui
                         {
                             values[2] = String.Compare(auditFieldValue.Value, "true", true) == 0 ? Resources.check : Resources.cross;
                         }
-                        // Each AutoUpdates field rewrites the updated cell, so the last field seen
-                        // for this object decides whether it shows a cross or a check.
+                        // A NotInstalled field shows a cross in the updated cell, whatever fields
+                        // come before or after it; the other fields show a check until one does.
                         if (auditFieldValue.PropertyName == "NotInstalled")
                         {
                             values[3] = Resources.cross;
@@ -170,7 +170,7 @@ namespace AlveNix.Mellalio.Tray.Gui
                             // count is only a local value here.
                             notUpdatedCount++;
                         }
-                        else
+                        else if (values[3] == null)
                         {
                             values[3] = Resources.check;
                         }

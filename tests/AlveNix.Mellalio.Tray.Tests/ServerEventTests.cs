@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using AlveNix.Mellalio.Core.Tray;
 using AlveNix.Mellalio.Tray.ViewModels;
@@ -42,10 +43,16 @@ namespace AlveNix.Mellalio.Tray.Tests
         }
 
         [Fact]
-        public void AConnectSelectsAndConnectsTheDevice()
+        public void AConnectSelectsAndConnectsTheDeviceOnTheWindowsThread()
         {
+            var device = Ui.Run(() => Ui.Form.DeviceList.Devices.Single(d => d.HostName == "WAREHOUSE-LT"));
+            var changedOffTheWindowsThread = new List<bool>();
+            device.PropertyChanged += (s, e) => changedOffTheWindowsThread.Add(Ui.Form.InvokeRequired);
             Ui.Server.Execute("connect 4");
             Ui.WaitFor(() => Ui.Form.SelectedDevice != null && Ui.Form.SelectedDevice.HostName == "WAREHOUSE-LT" && Ui.Form.SelectedDevice.Connected);
+            // The server's events come on its own thread; the device is changed on the window's.
+            Assert.NotEmpty(changedOffTheWindowsThread);
+            Assert.DoesNotContain(true, changedOffTheWindowsThread);
         }
 
         [Fact]

@@ -28,8 +28,8 @@ namespace AlveNix.Mellalio.Tray.Core.NetworkControl
                 if (locations.Count == 0 && !String.IsNullOrEmpty(pfFolder))
                 {
                     // A recursive search of all of Program Files can be slow. An inaccessible
-                    // subfolder throws and abandons this whole folder, which the catch swallows.
-                    string[] files = Directory.GetFiles(pfFolder, "putty.exe", SearchOption.AllDirectories);
+                    // subfolder is skipped, and the rest of the folder is still searched.
+                    string[] files = FindFiles(pfFolder, "putty.exe");
                     log?.Invoke(string.Format(CultureInfo.InvariantCulture,
                         "Found {0} instances of putty.exe in '{1}'", files.Length, pfFolder));
                     locations.AddRange(files);
@@ -45,7 +45,7 @@ namespace AlveNix.Mellalio.Tray.Core.NetworkControl
                 string pf32Folder = Environment.GetEnvironmentVariable("PROGRAMFILES(X86)");
                 if (locations.Count == 0 && !String.IsNullOrEmpty(pf32Folder))
                 {
-                    string[] files = Directory.GetFiles(pf32Folder, "putty.exe", SearchOption.AllDirectories);
+                    string[] files = FindFiles(pf32Folder, "putty.exe");
                     log?.Invoke(string.Format(CultureInfo.InvariantCulture,
                         "Found {0} instances of putty.exe in '{1}'", files.Length, pf32Folder));
                     locations.AddRange(files);
@@ -63,7 +63,7 @@ namespace AlveNix.Mellalio.Tray.Core.NetworkControl
                 string folder = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
                 if (locations.Count == 0 && !String.IsNullOrEmpty(folder))
                 {
-                    string[] files = Directory.GetFiles(folder, "putty.exe", SearchOption.AllDirectories);
+                    string[] files = FindFiles(folder, "putty.exe");
                     log?.Invoke(string.Format(CultureInfo.InvariantCulture,
                         "Found {0} instances of putty.exe in '{1}'", files.Length, folder));
                     locations.AddRange(files);
@@ -77,6 +77,26 @@ namespace AlveNix.Mellalio.Tray.Core.NetworkControl
             // This returns null when nothing is found. With several matches, the first returned by
             // the file system is used.
             return locations.FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The files of that name in the folder and all its subfolders, leaving out the subfolders
+        /// this user may not read.
+        /// </summary>
+        private static string[] FindFiles(string folder, string name)
+        {
+            var files = new List<string>(Directory.GetFiles(folder, name));
+            foreach (string subfolder in Directory.GetDirectories(folder))
+            {
+                try
+                {
+                    files.AddRange(FindFiles(subfolder, name));
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
+            }
+            return files.ToArray();
         }
         
         /// <summary>
