@@ -29,6 +29,7 @@ namespace AlveNix.Mellalio.Tray.Gui
         /// </summary>
         private int str = 32;
         private Font chatFont = new Font("Microsoft Sans Serif", 13, FontStyle.Regular, GraphicsUnit.Pixel);
+        private Font chatBoldFont = new Font("Microsoft Sans Serif", 13, FontStyle.Bold, GraphicsUnit.Pixel);
         private Font timeFont = new Font("Arial", 10, FontStyle.Regular, GraphicsUnit.Pixel);
         private bool delivered = true;
         /// <summary>
@@ -356,7 +357,7 @@ namespace AlveNix.Mellalio.Tray.Gui
             // warning icon, the spaces and the bold words Delivered puts in front. The box draws as
             // TextRenderer measures, not as Graphics.MeasureString does.
             String strstr = delivered ? chattext : "        " + chattext;
-            SizeF aSize = TextRenderer.MeasureText(g, strstr, delivered ? chatFont : new Font(chatFont, FontStyle.Bold), new Size(rtb.Width, 0), TextFormatFlags.WordBreak);
+            SizeF aSize = TextRenderer.MeasureText(g, strstr, delivered ? chatFont : chatBoldFont, new Size(rtb.Width, 0), TextFormatFlags.WordBreak);
             g.Dispose();
 
             rtb.Width = (int)aSize.Width + 1;

@@ -317,7 +317,8 @@ namespace AlveNix.Mellalio.Tray.Gui
         {
             UiWaiting(waiting: true);
             var hosts = new List<string>();
-            // Job rows have no check column: the selected job is removed, its host in the first cell.
+            // Job rows have no check column: the selected job is removed, its host in the first
+            // cell.
             foreach (
                 DataGridViewRow row in
                     gridDeployJobs.SelectedRows.Cast<DataGridViewRow>())
