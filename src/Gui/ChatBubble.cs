@@ -27,7 +27,7 @@ namespace AlveNix.Mellalio.Tray.Gui
         /// Horizontal strip of 32 px kept beside the bubble for the arrow and initials square.
         /// Every layout and paint offset below is measured from it.
         /// </summary>
-        private int str = 32;
+        private int stripWidth = 32;
         private Font chatFont = new Font("Microsoft Sans Serif", 13, FontStyle.Regular, GraphicsUnit.Pixel);
         private Font chatBoldFont = new Font("Microsoft Sans Serif", 13, FontStyle.Bold, GraphicsUnit.Pixel);
         private Font timeFont = new Font("Arial", 10, FontStyle.Regular, GraphicsUnit.Pixel);
@@ -139,126 +139,116 @@ namespace AlveNix.Mellalio.Tray.Gui
                 g.FillRectangle(backBrush, myRectangle);
             
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-            System.Drawing.Drawing2D.GraphicsPath aGP = new System.Drawing.Drawing2D.GraphicsPath();
+            System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
             int cornerradius = 5;
             int arrowlength = 6;
             int arrowwidth = 8;
 
             // The sent bubble starts at Width - paintedSurfaceW and its right edge is at Width -
-            // 28 (Width - str - 1 + cornerradius), leaving the strip on the right for the arrow
-            // and initials.
+            // 28 (Width - stripWidth - 1 + cornerradius), leaving the strip on the right for the
+            // arrow and initials.
             if (chatRole == MessageRole.Sent)
             {
-                int imgk = Width - paintedSurfaceW;
-                int imgh = 0;
-                int imgm = paintedSurfaceW;
-                int imgb = Size.Height;
+                myRectangle = new Rectangle(Width - paintedSurfaceW, 0, paintedSurfaceW, Size.Height);
 
-                myRectangle = new Rectangle(imgk, imgh, imgm, imgb);
-
-                aGP.AddArc(new Rectangle(myRectangle.Left + 1, myRectangle.Top + 1, cornerradius, cornerradius), 180, 90);
-                aGP.AddArc(new Rectangle(myRectangle.Left + myRectangle.Width - str - 1, myRectangle.Top + 1, cornerradius, cornerradius), 270, 90);
+                path.AddArc(new Rectangle(myRectangle.Left + 1, myRectangle.Top + 1, cornerradius, cornerradius), 180, 90);
+                path.AddArc(new Rectangle(myRectangle.Left + myRectangle.Width - stripWidth - 1, myRectangle.Top + 1, cornerradius, cornerradius), 270, 90);
 
                 // Arrow and initials box, with x0 = Width - 28. The arrow base runs from y 6 to 14
                 // and the point is at (x0+6, 10). The square runs from (x0+6, 2) to (x0+22, 18).
                 // With Width 300 the square covers x 278 to 294.
-                Point p0 = new Point(myRectangle.Left + myRectangle.Width - str - 1 + cornerradius, myRectangle.Top + 1 + cornerradius);
-                Point p1 = new Point(myRectangle.Left + myRectangle.Width - str - 1 + cornerradius + arrowlength, myRectangle.Top + 1 + cornerradius + arrowwidth / 2);
-                Point p2 = new Point(myRectangle.Left + myRectangle.Width - str - 1 + cornerradius + arrowlength, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 - imageHeight / 2);
-                Point p3 = new Point(myRectangle.Left + myRectangle.Width - str - 1 + cornerradius + arrowlength + imageWidth, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 - imageHeight / 2);
-                Point p4 = new Point(myRectangle.Left + myRectangle.Width - str - 1 + cornerradius + arrowlength + imageWidth, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 + imageHeight / 2);
-                Point p5 = new Point(myRectangle.Left + myRectangle.Width - str - 1 + cornerradius + arrowlength, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 + imageHeight / 2);
+                Point p0 = new Point(myRectangle.Left + myRectangle.Width - stripWidth - 1 + cornerradius, myRectangle.Top + 1 + cornerradius);
+                Point p1 = new Point(myRectangle.Left + myRectangle.Width - stripWidth - 1 + cornerradius + arrowlength, myRectangle.Top + 1 + cornerradius + arrowwidth / 2);
+                Point p2 = new Point(myRectangle.Left + myRectangle.Width - stripWidth - 1 + cornerradius + arrowlength, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 - imageHeight / 2);
+                Point p3 = new Point(myRectangle.Left + myRectangle.Width - stripWidth - 1 + cornerradius + arrowlength + imageWidth, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 - imageHeight / 2);
+                Point p4 = new Point(myRectangle.Left + myRectangle.Width - stripWidth - 1 + cornerradius + arrowlength + imageWidth, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 + imageHeight / 2);
+                Point p5 = new Point(myRectangle.Left + myRectangle.Width - stripWidth - 1 + cornerradius + arrowlength, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 + imageHeight / 2);
                 Point p6 = p1;
-                Point p7 = new Point(myRectangle.Left + myRectangle.Width - str - 1 + cornerradius, myRectangle.Top + 1 + cornerradius + arrowwidth);
+                Point p7 = new Point(myRectangle.Left + myRectangle.Width - stripWidth - 1 + cornerradius, myRectangle.Top + 1 + cornerradius + arrowwidth);
 
-                aGP.AddLine(p0, p1);
-                aGP.AddLine(p1, p2);
-                aGP.AddLine(p2, p3);
-                aGP.AddLine(p3, p4);
-                aGP.AddLine(p4, p5);
-                aGP.AddLine(p5, p6);
-                aGP.AddLine(p6, p7);
+                path.AddLine(p0, p1);
+                path.AddLine(p1, p2);
+                path.AddLine(p2, p3);
+                path.AddLine(p3, p4);
+                path.AddLine(p4, p5);
+                path.AddLine(p5, p6);
+                path.AddLine(p6, p7);
 
                 // The bottom arcs start at Height - 7, so the bubble ends 2 px above the control's
                 // bottom.
-                aGP.AddArc(new Rectangle(myRectangle.Left + myRectangle.Width - str - 1, myRectangle.Top + myRectangle.Height - 6 - 1, cornerradius, cornerradius), 0, 90);
-                aGP.AddArc(new Rectangle(myRectangle.Left + 1, myRectangle.Top + myRectangle.Height - 6 - 1, cornerradius, cornerradius), 90, 90);
-                aGP.CloseFigure();
+                path.AddArc(new Rectangle(myRectangle.Left + myRectangle.Width - stripWidth - 1, myRectangle.Top + myRectangle.Height - 6 - 1, cornerradius, cornerradius), 0, 90);
+                path.AddArc(new Rectangle(myRectangle.Left + 1, myRectangle.Top + myRectangle.Height - 6 - 1, cornerradius, cornerradius), 90, 90);
+                path.CloseFigure();
 
 
                 using (var bubbleBrush = new SolidBrush(backgroundColor))
-                    g.FillPath(bubbleBrush, aGP);
+                    g.FillPath(bubbleBrush, path);
 
                 // Only the square part of the initials bitmap is used as the source, scaled into
                 // the 16x16 box whose top-left is p2.
-                Bitmap tempImg = GetNameImage();
+                Bitmap initialsImage = GetNameImage();
 
                 int inset = 0;
                 int maxdimension;
-                if (tempImg.Width > tempImg.Height)
-                    maxdimension = tempImg.Height;
+                if (initialsImage.Width > initialsImage.Height)
+                    maxdimension = initialsImage.Height;
                 else
-                    maxdimension = tempImg.Width;
+                    maxdimension = initialsImage.Width;
 
-                g.DrawImage(tempImg, new Rectangle(p2.X, p2.Y, imageWidth, imageHeight), new Rectangle(inset, inset, maxdimension - 2 * inset, maxdimension - 2 * inset), GraphicsUnit.Pixel);
-                tempImg.Dispose();
+                g.DrawImage(initialsImage, new Rectangle(p2.X, p2.Y, imageWidth, imageHeight), new Rectangle(inset, inset, maxdimension - 2 * inset, maxdimension - 2 * inset), GraphicsUnit.Pixel);
+                initialsImage.Dispose();
             }
             else
             {
                 // The received bubble is shifted right by 27 px (16 + 6 + 5), so its left edge at
                 // x 28 lines up with the arrow base p0.
-                int rad = imageWidth + arrowlength + 5;
-                int imgk = 0;
-                int imgh = 0;
-                int imgm = paintedSurfaceW;
-                int imgb = Size.Height;
+                int offset = imageWidth + arrowlength + 5;
+                myRectangle = new Rectangle(0, 0, paintedSurfaceW, Size.Height);
 
-                myRectangle = new Rectangle(imgk, imgh, imgm, imgb);
+                path.AddArc(new Rectangle(offset + myRectangle.Left + 1, myRectangle.Top + 1, cornerradius, cornerradius), 180, 90);
+                path.AddArc(new Rectangle(offset + myRectangle.Left + myRectangle.Width - stripWidth - 1, myRectangle.Top + 1, cornerradius, cornerradius), 270, 90);
 
-                aGP.AddArc(new Rectangle(rad + myRectangle.Left + 1, myRectangle.Top + 1, cornerradius, cornerradius), 180, 90);
-                aGP.AddArc(new Rectangle(rad + myRectangle.Left + myRectangle.Width - str - 1, myRectangle.Top + 1, cornerradius, cornerradius), 270, 90);
-
-                aGP.AddArc(new Rectangle(rad + myRectangle.Left + myRectangle.Width - str - 1, myRectangle.Top + myRectangle.Height - 6 - 1, cornerradius, cornerradius), 0, 90);
-                aGP.AddArc(new Rectangle(rad + myRectangle.Left + 1, myRectangle.Top + myRectangle.Height - 6 - 1, cornerradius, cornerradius), 90, 90);
+                path.AddArc(new Rectangle(offset + myRectangle.Left + myRectangle.Width - stripWidth - 1, myRectangle.Top + myRectangle.Height - 6 - 1, cornerradius, cornerradius), 0, 90);
+                path.AddArc(new Rectangle(offset + myRectangle.Left + 1, myRectangle.Top + myRectangle.Height - 6 - 1, cornerradius, cornerradius), 90, 90);
 
 
                 // Mirror of the sent arrow, measured from the left. The base is at x 28 and the
                 // point at x 22. The initials square spans x 6 to 22 and y 2 to 18, and is drawn
                 // at p3, its top-left corner.
-                Point p0 = new Point(myRectangle.Left + str + 1 - cornerradius, myRectangle.Top + 1 + cornerradius);
-                Point p1 = new Point(myRectangle.Left + str + 1 - cornerradius - arrowlength, myRectangle.Top + 1 + cornerradius + arrowwidth / 2);
-                Point p2 = new Point(myRectangle.Left + str + 1 - cornerradius - arrowlength, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 - imageHeight / 2);
-                Point p3 = new Point(myRectangle.Left + str + 1 - cornerradius - arrowlength - imageWidth, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 - imageHeight / 2);
-                Point p4 = new Point(myRectangle.Left + str + 1 - cornerradius - arrowlength - imageWidth, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 + imageHeight / 2);
-                Point p5 = new Point(myRectangle.Left + str + 1 - cornerradius - arrowlength, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 + imageHeight / 2);
+                Point p0 = new Point(myRectangle.Left + stripWidth + 1 - cornerradius, myRectangle.Top + 1 + cornerradius);
+                Point p1 = new Point(myRectangle.Left + stripWidth + 1 - cornerradius - arrowlength, myRectangle.Top + 1 + cornerradius + arrowwidth / 2);
+                Point p2 = new Point(myRectangle.Left + stripWidth + 1 - cornerradius - arrowlength, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 - imageHeight / 2);
+                Point p3 = new Point(myRectangle.Left + stripWidth + 1 - cornerradius - arrowlength - imageWidth, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 - imageHeight / 2);
+                Point p4 = new Point(myRectangle.Left + stripWidth + 1 - cornerradius - arrowlength - imageWidth, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 + imageHeight / 2);
+                Point p5 = new Point(myRectangle.Left + stripWidth + 1 - cornerradius - arrowlength, myRectangle.Top + 1 + cornerradius + arrowwidth / 2 + imageHeight / 2);
                 Point p6 = p1;
-                Point p7 = new Point(myRectangle.Left + str + 1 - cornerradius, myRectangle.Top + 1 + cornerradius + arrowwidth);
+                Point p7 = new Point(myRectangle.Left + stripWidth + 1 - cornerradius, myRectangle.Top + 1 + cornerradius + arrowwidth);
 
-                aGP.AddLine(p0, p1);
-                aGP.AddLine(p1, p2);
-                aGP.AddLine(p2, p3);
-                aGP.AddLine(p3, p4);
-                aGP.AddLine(p4, p5);
-                aGP.AddLine(p5, p6);
-                aGP.AddLine(p6, p7);
-                aGP.CloseFigure();
+                path.AddLine(p0, p1);
+                path.AddLine(p1, p2);
+                path.AddLine(p2, p3);
+                path.AddLine(p3, p4);
+                path.AddLine(p4, p5);
+                path.AddLine(p5, p6);
+                path.AddLine(p6, p7);
+                path.CloseFigure();
 
                 using (var bubbleBrush = new SolidBrush(backgroundColor))
-                    g.FillPath(bubbleBrush, aGP);
+                    g.FillPath(bubbleBrush, path);
 
-                Bitmap tempImg = GetNameImage();
+                Bitmap initialsImage = GetNameImage();
 
                 int inset = 0;
                 int maxdimension;
-                if (tempImg.Width > tempImg.Height)
-                    maxdimension = tempImg.Height;
+                if (initialsImage.Width > initialsImage.Height)
+                    maxdimension = initialsImage.Height;
                 else
-                    maxdimension = tempImg.Width;
+                    maxdimension = initialsImage.Width;
 
-                g.DrawImage(tempImg, new Rectangle(p3.X, p3.Y, imageWidth, imageHeight), new Rectangle(inset, inset, maxdimension - 2 * inset, maxdimension - 2 * inset), GraphicsUnit.Pixel);
-                tempImg.Dispose();
+                g.DrawImage(initialsImage, new Rectangle(p3.X, p3.Y, imageWidth, imageHeight), new Rectangle(inset, inset, maxdimension - 2 * inset, maxdimension - 2 * inset), GraphicsUnit.Pixel);
+                initialsImage.Dispose();
             }
-            aGP.Dispose();
+            path.Dispose();
         }
 
         /// <summary>
@@ -288,7 +278,7 @@ namespace AlveNix.Mellalio.Tray.Gui
         /// </summary>
         private Bitmap GetNameImage()
         {
-            Font fontFinal2 = new Font("Arial", imageHeight, FontStyle.Bold, GraphicsUnit.Pixel);
+            Font initialsFont = new Font("Arial", imageHeight, FontStyle.Bold, GraphicsUnit.Pixel);
             var bitmap = new Bitmap(imageWidth, imageHeight);
             Graphics g = Graphics.FromImage(bitmap);
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
@@ -299,7 +289,7 @@ namespace AlveNix.Mellalio.Tray.Gui
                 
             g.FillRectangle(new SolidBrush(backgroundColor), 0, 0, bitmap.Width, bitmap.Height);
 
-            SizeF TxtSize;
+            SizeF glyphSize;
             int dx;
             float dy;
             string initials = GetUsernameInitials();
@@ -308,29 +298,29 @@ namespace AlveNix.Mellalio.Tray.Gui
             {
                 g.Save();
                 g.Dispose();
-                fontFinal2.Dispose();
+                initialsFont.Dispose();
                 return bitmap;
             }
 
-            TxtSize = g.MeasureString(initials[0].ToString(), fontFinal2);
+            glyphSize = g.MeasureString(initials[0].ToString(), initialsFont);
             dx = -4;
             // Centres the glyph vertically; a glyph taller than the square is top-aligned instead.
-            dy = imageHeight > TxtSize.Height ? (imageHeight - TxtSize.Height) / 2 : 0;
-            g.DrawString(initials[0].ToString(), fontFinal2, Brushes.White, dx, dy);
+            dy = imageHeight > glyphSize.Height ? (imageHeight - glyphSize.Height) / 2 : 0;
+            g.DrawString(initials[0].ToString(), initialsFont, Brushes.White, dx, dy);
 
 
             if (initials.Length > 1)
             {
-                TxtSize = g.MeasureString(initials[1].ToString(), fontFinal2);
-                dy = imageHeight > TxtSize.Height ? (imageHeight - TxtSize.Height) / 2 : 0;
-                dx = (int)(imageWidth > TxtSize.Width ? imageWidth - TxtSize.Width : 0);
+                glyphSize = g.MeasureString(initials[1].ToString(), initialsFont);
+                dy = imageHeight > glyphSize.Height ? (imageHeight - glyphSize.Height) / 2 : 0;
+                dx = (int)(imageWidth > glyphSize.Width ? imageWidth - glyphSize.Width : 0);
                 dx += 4;
-                g.DrawString(initials[1].ToString(), fontFinal2, Brushes.White, dx, dy);
+                g.DrawString(initials[1].ToString(), initialsFont, Brushes.White, dx, dy);
             }
             
             g.Save();
             g.Dispose();
-            fontFinal2.Dispose();
+            initialsFont.Dispose();
             return bitmap;
         }
 
@@ -351,37 +341,37 @@ namespace AlveNix.Mellalio.Tray.Gui
         private void SetLocationsAndSizes()
         {
             Graphics g = CreateGraphics();
-            rtb.Width = Width - str - 10;
+            rtb.Width = Width - stripWidth - 10;
 
             // Undelivered text is measured in bold with eight leading spaces to leave room for the
             // warning icon, the spaces and the bold words Delivered puts in front. The box draws as
             // TextRenderer measures, not as Graphics.MeasureString does.
-            String strstr = delivered ? chattext : "        " + chattext;
-            SizeF aSize = TextRenderer.MeasureText(g, strstr, delivered ? chatFont : chatBoldFont, new Size(rtb.Width, 0), TextFormatFlags.WordBreak);
+            String measuredText = delivered ? chattext : "        " + chattext;
+            SizeF textSize = TextRenderer.MeasureText(g, measuredText, delivered ? chatFont : chatBoldFont, new Size(rtb.Width, 0), TextFormatFlags.WordBreak);
             g.Dispose();
 
-            rtb.Width = (int)aSize.Width + 1;
+            rtb.Width = (int)textSize.Width + 1;
 
             if (rtb.Width < tbxDate.Width)
                 rtb.Width = tbxDate.Width;
 
             // Adds 7% to the height so the last wrapped line is not clipped.
-            rtb.Height = (int)(aSize.Height * 1.07);
+            rtb.Height = (int)(textSize.Height * 1.07);
 
-            paintedSurfaceW = rtb.Width + str + 10 + 3;
+            paintedSurfaceW = rtb.Width + stripWidth + 10 + 3;
 
             // Sent text starts 8 px inside the bubble's left edge and the time ends 3 px left of
-            // the str strip. Received text starts 4 px right of str and the time ends 8 px before
-            // paintedSurfaceW.
+            // the strip. Received text starts 4 px right of the strip and the time ends 8 px
+            // before paintedSurfaceW.
             if (chatRole == MessageRole.Sent)
             {
-                tbxDate.Location = new Point(Width - str - tbxDate.Width - 3, Height - 18);
+                tbxDate.Location = new Point(Width - stripWidth - tbxDate.Width - 3, Height - 18);
                 rtb.Location = new Point(Width - paintedSurfaceW + 8, 7);
             }
             else
             {
-                tbxDate.Location = new Point((int)paintedSurfaceW - tbxDate.Width - 8, Height - 18);
-                rtb.Location = new Point(str + 4, 7);
+                tbxDate.Location = new Point(paintedSurfaceW - tbxDate.Width - 8, Height - 18);
+                rtb.Location = new Point(stripWidth + 4, 7);
             }
         }
 
@@ -478,29 +468,29 @@ namespace AlveNix.Mellalio.Tray.Gui
         {
             if (chatRole == MessageRole.Received)
             {
-                Color color = Color.FromArgb(220, 232, 244);
-                Color color2 = Color.FromArgb(102, 102, 102);
+                Color bubbleColor = Color.FromArgb(220, 232, 244);
+                Color textColor = Color.FromArgb(102, 102, 102);
 
-                tbxDate.BackColor = color;
-                tbxDate.ForeColor = color2;
+                tbxDate.BackColor = bubbleColor;
+                tbxDate.ForeColor = textColor;
 
-                rtb.BackColor = color;
-                rtb.ForeColor = color2;
+                rtb.BackColor = bubbleColor;
+                rtb.ForeColor = textColor;
 
-                backgroundColor = color;
+                backgroundColor = bubbleColor;
             }
             else
             {
-                Color color = Color.FromArgb(228, 228, 228);
-                Color color2 = Color.FromArgb(102, 102, 102);
+                Color bubbleColor = Color.FromArgb(228, 228, 228);
+                Color textColor = Color.FromArgb(102, 102, 102);
 
-                tbxDate.BackColor = color;
-                tbxDate.ForeColor = color2;
+                tbxDate.BackColor = bubbleColor;
+                tbxDate.ForeColor = textColor;
 
-                rtb.BackColor = color;
-                rtb.ForeColor = color2;
+                rtb.BackColor = bubbleColor;
+                rtb.ForeColor = textColor;
 
-                backgroundColor = color;
+                backgroundColor = bubbleColor;
             }
         }
         /// <summary>
