@@ -158,10 +158,9 @@ namespace AlveNix.Mellalio.Tray.Gui
                 return;
             }
 
-            var _ = _guiPolicy;
             // In OnDemand policy, remote-access requests are dropped before they reach the window.
             // The same check guards connect, shell and support requests.
-            if (_ != null && _.OnDemand) return;
+            if (_guiPolicy != null && _guiPolicy.OnDemand) return;
 
             if (_mainForm != null)
                 _mainForm.CsmRto(tunnelArgs);
@@ -187,8 +186,7 @@ namespace AlveNix.Mellalio.Tray.Gui
                 return;
             }
 
-            var _ = _guiPolicy;
-            if (_ != null && _.OnDemand) return;
+            if (_guiPolicy != null && _guiPolicy.OnDemand) return;
 
             if (_mainForm != null)
                 _mainForm.CsmConnectToDevice(tunnelArgs);
@@ -228,8 +226,7 @@ namespace AlveNix.Mellalio.Tray.Gui
                 return;
             }
 
-            var _ = _guiPolicy;
-            if (_ != null && _.OnDemand) return;
+            if (_guiPolicy != null && _guiPolicy.OnDemand) return;
 
             if (_mainForm != null)
                 _mainForm.CmdShell(cmdShellData);
@@ -414,8 +411,7 @@ namespace AlveNix.Mellalio.Tray.Gui
                 return;
             }
 
-            var _ = _guiPolicy;
-            if (_ != null && _.OnDemand) return;
+            if (_guiPolicy != null && _guiPolicy.OnDemand) return;
 
             if (_mainForm != null)
                 _mainForm.SupportRequestReceived(deviceKey);
