@@ -324,11 +324,11 @@ namespace AlveNix.Mellalio.Tray.CredentialsStorage
             {
                 // StreamWriter overwrites the whole file each time. A failure in the middle can
                 // leave the file truncated.
-                XmlSerializer xmlEncrypt = new XmlSerializer( typeof ( CredentialStore< T > ) );
+                XmlSerializer serializer = new XmlSerializer( typeof ( CredentialStore< T > ) );
                 using ( TextWriter textWriter =
                     new StreamWriter( Path.Combine( SettingsDir, fileName ) ) )
                 {
-                    xmlEncrypt.Serialize( textWriter, store );
+                    serializer.Serialize( textWriter, store );
                 }
             }
             catch ( IOException ex )
@@ -343,7 +343,7 @@ namespace AlveNix.Mellalio.Tray.CredentialsStorage
         {
             try
             {
-                XmlSerializer xmlEncrypt = new XmlSerializer(typeof(CredentialStore<T>));
+                XmlSerializer serializer = new XmlSerializer(typeof(CredentialStore<T>));
                 var path = Path.Combine(SettingsDir,fileName);
                 if (File.Exists(path))
                 {
@@ -351,7 +351,7 @@ namespace AlveNix.Mellalio.Tray.CredentialsStorage
                     {
                         // A root of a different type gives null through the as cast, so callers
                         // must handle a null store.
-                        return xmlEncrypt.Deserialize(textReader) as CredentialStore<T>;
+                        return serializer.Deserialize(textReader) as CredentialStore<T>;
                     }
                 }
                 return new CredentialStore<T>();
