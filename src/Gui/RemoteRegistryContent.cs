@@ -227,11 +227,10 @@ namespace AlveNix.Mellalio.Tray.Gui
                 case RegistryValueKind.DWord:
                     imageIndex = 1;
                     // The value must be a boxed Int32; unboxing any other type throws
-                    // InvalidCastException.
-                    int myint = (int)value;
-                    // The value is shown as eight hex digits and then reparsed as unsigned. So -1
-                    // shows as "0xFFFFFFFF (4294967295)" and 10 shows as "0x0000000A (10)".
-                    formatted_name = myint.ToString("X8");
+                    // InvalidCastException. It is shown as eight hex digits and then reparsed as
+                    // unsigned. So -1 shows as "0xFFFFFFFF (4294967295)" and 10 shows as
+                    // "0x0000000A (10)".
+                    formatted_name = ((int)value).ToString("X8");
                     break;
                 case RegistryValueKind.ExpandString:
                     imageIndex = 2;
