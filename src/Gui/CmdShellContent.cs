@@ -33,7 +33,8 @@ namespace AlveNix.Mellalio.Tray.Gui
         }
 
         /// <summary>
-        /// The command is on its way: the line is cleared for the next one, and an earlier error goes.
+        /// The command is on its way: the line is cleared for the next one, and an earlier error
+        /// goes.
         /// </summary>
         public void CmdShellOK()
         {

@@ -104,8 +104,9 @@ namespace AlveNix.Mellalio.Tray.Gui
             {
                 var item = lvQueue.Items[transfer.Id.ToString()] ?? lvQueue.Items.Add(new ListViewItem(new[] { transfer.FromPath, transfer.ToPath, string.Empty }) { Name = transfer.Id.ToString(), Tag = transfer.Id });
                 var text = transfer.Error ?? (transfer.Cancelled ? "Cancelled" : transfer.Percent == 100 ? "Done" : transfer.Percent + "%");
-                // The side a transfer went to is listed again when it ends, as after a file operation.
-                // The status gives no direction: the device's side is listed again after each one.
+                // The side a transfer went to is listed again when it ends, as after a file
+                // operation. The status gives no direction: the device's side is listed again
+                // after each one.
                 if (text == "Done" && item.SubItems[2].Text != text)
                 {
                     if (transfer.ToPath.StartsWith(LocalFolder)) ShowLocal(LocalFolder);

@@ -117,9 +117,9 @@ namespace AlveNix.Mellalio.Tray.Gui
         {
             bool isChecked = true;
             // The header was fully checked before the click when every row is ticked: then every
-            // row is cleared, else every row is ticked. The rows are read, not the box: .NET moves a
-            // three-state box Unchecked, Checked, Indeterminate, and Mono Unchecked, Indeterminate,
-            // Checked, so the state a click lands on differs.
+            // row is cleared, else every row is ticked. The rows are read, not the box: .NET moves
+            // a three-state box Unchecked, Checked, Indeterminate, and Mono Unchecked,
+            // Indeterminate, Checked, so the state a click lands on differs.
             if (gridProbedDevices.Rows.Cast<DataGridViewRow>().All(row => (bool)row.Cells[0].Value))
             {
                 isChecked = false;
